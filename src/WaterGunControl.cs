@@ -370,21 +370,20 @@ namespace payloadSDK_C__.control
         /// </summary>
         private void button_toLeft_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // The timer is created on the first press that passes both checks. Later presses reuse
-            // it and just restart it.
+            // Both checks run on every press. The timer is created on the first press that passes
+            // them; later presses reuse it and just restart it.
+            if (!checkBox_safetySwitch.Checked)
+            {
+                System.Windows.Forms.MessageBox.Show(resManager.GetString("need_open_safety_switch"));
+                return;
+            }
+            if (state != 4)
+            {
+                System.Windows.Forms.MessageBox.Show(resManager.GetString("notManualMode"));
+                return;
+            }
             if (timer_left == null)
             {
-                if (!checkBox_safetySwitch.Checked)
-                {
-                    System.Windows.Forms.MessageBox.Show(resManager.GetString("need_open_safety_switch"));
-                    return;
-                }
-                if (state != 4)
-                {
-                    System.Windows.Forms.MessageBox.Show(resManager.GetString("notManualMode"));
-                    return;
-                }
-
                 timer_left = new System.Windows.Forms.Timer();
                 // While the button is held, WaterGunService_ToLeft is sent about 10 times per
                 // second (100 ms).
@@ -417,21 +416,20 @@ namespace payloadSDK_C__.control
         /// </summary>
         private void button_toRight_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // The timer is created on the first press that passes both checks. Later presses reuse
-            // it and just restart it.
+            // Both checks run on every press. The timer is created on the first press that passes
+            // them; later presses reuse it and just restart it.
+            if (!checkBox_safetySwitch.Checked)
+            {
+                System.Windows.Forms.MessageBox.Show(resManager.GetString("need_open_safety_switch"));
+                return;
+            }
+            if (state != 4)
+            {
+                System.Windows.Forms.MessageBox.Show(resManager.GetString("notManualMode"));
+                return;
+            }
             if (timer_right == null)
             {
-                if (!checkBox_safetySwitch.Checked)
-                {
-                    System.Windows.Forms.MessageBox.Show(resManager.GetString("need_open_safety_switch"));
-                    return;
-                }
-                if (state != 4)
-                {
-                    System.Windows.Forms.MessageBox.Show(resManager.GetString("notManualMode"));
-                    return;
-                }
-
                 timer_right = new System.Windows.Forms.Timer();
                 // While the button is held, WaterGunService_ToRight is sent about 10 times per
                 // second (100 ms).

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Windows audio API (winmm.dll) that NAudio 1.10 calls: one input device, a
  * "Stand-in microphone" that records a 440 Hz tone, and one output device that prints what it is
- * given ("[winmm] waveOutWrite <bytes> bytes peak <n>" for a buffer that is not silent).
+ * given ("[winmm] waveOutWrite <bytes> bytes peak <n>" for a buffer that is not silent, also
+ * appended to $PAYLOADSDK_LOG when set).
  * Not a sound driver. Finished buffers are announced as Windows does for CALLBACK_WINDOW: a
  * posted MM_WIM_DATA / MM_WOM_DONE message, delivered to Mono's Windows Forms on X11 as the
  * ClientMessage "_SWF_PostMessageAtom". Built by the README's build command into libwinmm.so.
@@ -11,6 +12,7 @@
 #include <math.h>
 #include <sys/mman.h>
 #include <pthread.h>
+#include <stdarg.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -101,6 +103,24 @@ static void post_message(uintptr_t window, long msg, uintptr_t wparam, const WAV
     pthread_mutex_unlock(&display_lock);
 }
 
+/* Prints "[winmm] <line>", and appends it to $PAYLOADSDK_LOG when set, as the SDK stand-in does. */
+static void say(const char *fmt, ...)
+{
+    char line[512];
+    va_list ap;
+    va_start(ap, fmt);
+    vsnprintf(line, sizeof line, fmt, ap);
+    va_end(ap);
+    printf("[winmm] %s\n", line);
+    fflush(stdout);
+    const char *path = getenv("PAYLOADSDK_LOG");
+    FILE *f = path && *path ? fopen(path, "a") : NULL;
+    if (f) {
+        fprintf(f, "[winmm] %s\n", line);
+        fclose(f);
+    }
+}
+
 static void wait_until(Device *d, struct timespec *due)
 {
     while (d->running && !d->closing &&
@@ -140,10 +160,7 @@ static void play(Device *d, WAVEHDR *h)
         int v = abs((int)(int16_t)((h->lpData[i] & 0xFF) | h->lpData[i + 1] << 8));
         if (v > peak) peak = v;
     }
-    if (peak) {
-        printf("[winmm] waveOutWrite %u bytes peak %d\n", h->dwBufferLength, peak);
-        fflush(stdout);
-    }
+    if (peak) say("waveOutWrite %u bytes peak %d", h->dwBufferLength, peak);
 }
 
 static void *device_thread(void *arg)
@@ -193,9 +210,8 @@ static int open_device(int input, uintptr_t *handle, uintptr_t id, const WAVEFOR
     d->running = !input;
     d->thread_started = pthread_create(&d->thread, NULL, device_thread, d) == 0;
     *handle = d->handle;
-    printf("[winmm] %s open %u Hz %u bit %u channel(s)\n", input ? "waveIn" : "waveOut",
-           format->nSamplesPerSec, format->wBitsPerSample, format->nChannels);
-    fflush(stdout);
+    say("%s open %u Hz %u bit %u channel(s)", input ? "waveIn" : "waveOut",
+        format->nSamplesPerSec, format->wBitsPerSample, format->nChannels);
     return MMSYSERR_NOERROR;
 }
 

@@ -1,0 +1,282 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace payloadSDK_C__.Tests
+{
+    /// <summary>
+    /// Runs the program's main window on its own UI thread, as Program.Main does, and drives it:
+    /// menu choices, clicks and events go through the panels' own handlers. A message box is closed
+    /// and its text returned.
+    /// </summary>
+    public static class Ui
+    {
+        private static MainForm main;
+        private static Thread thread;
+
+        static Ui()
+        {
+            // The stand-ins append each line to this file.
+            Environment.SetEnvironmentVariable("PAYLOADSDK_LOG", Path.Combine(Path.GetTempPath(), "payloadSDK-tests-" + Process.GetCurrentProcess().Id + ".log"));
+        }
+
+        /// <summary>
+        /// The main window; started (again, after the program exited) when needed.
+        /// </summary>
+        public static MainForm Main
+        {
+            get
+            {
+                if (main == null || !thread.IsAlive || main.IsDisposed)
+                {
+                    Start();
+                }
+                return main;
+            }
+        }
+
+        public static void Start()
+        {
+            var ready = new ManualResetEventSlim();
+            thread = new Thread(() =>
+            {
+                CultureInfo culture = new CultureInfo(Properties.Settings.Default.UserLanguage);
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = culture;
+                main = new MainForm();
+                main.Shown += (s, e) => ready.Set();
+                Application.Run(main);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Assert.True(ready.Wait(20000), "the main window did not open");
+        }
+
+        public static T Run<T>(Func<T> f) => (T)Main.Invoke(f);
+
+        public static void Run(Action a) => Main.Invoke(a);
+
+        /// <summary>
+        /// Runs the action on the UI thread and returns the text of the message box it showed (it
+        /// is closed), or null.
+        /// </summary>
+        public static string Do(Action a)
+        {
+            var done = new ManualResetEventSlim();
+            Exception error = null;
+            Main.BeginInvoke(new Action(() =>
+            {
+                try { a(); }
+                catch (Exception e) { error = e; }
+                finally { done.Set(); }
+            }));
+            string text = null;
+            var watch = Stopwatch.StartNew();
+            while (!done.Wait(50))
+            {
+                text = CloseMessage() ?? text;
+                Assert.True(watch.ElapsedMilliseconds < 30000, "the action did not end");
+            }
+            if (error != null)
+            {
+                throw new TargetInvocationException(error);
+            }
+            return text;
+        }
+
+        /// <summary>
+        /// Waits for a message box shown later (from a panel's thread), closes it and returns its
+        /// text, or null when none came.
+        /// </summary>
+        public static string WaitMessage(int milliseconds = 5000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                string text = CloseMessage();
+                if (text != null)
+                {
+                    return text;
+                }
+                Thread.Sleep(50);
+            }
+            return null;
+        }
+
+        private static string CloseMessage()
+        {
+            return Run(() =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null)
+                {
+                    return null;
+                }
+                FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                string text = field != null ? (string)field.GetValue(box) : box.Text;
+                box.Close();
+                return text;
+            });
+        }
+
+        /// <summary>
+        /// Chooses the menu item and returns the panel that the window then shows.
+        /// </summary>
+        public static Control Open(string menuItem)
+        {
+            return Run(() =>
+            {
+                ToolStripMenuItem item = FindItem(Main.MainMenuStrip.Items, menuItem);
+                item.PerformClick();
+                return Main.Controls.Find("panel_content", true)[0].Controls[0];
+            });
+        }
+
+        public static ToolStripMenuItem FindItem(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Name == name)
+                {
+                    return (ToolStripMenuItem)item;
+                }
+                if (item is ToolStripMenuItem menu && FindItem(menu.DropDownItems, name) is ToolStripMenuItem found)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The named control of the panel (or of the window).
+        /// </summary>
+        public static T Get<T>(Control root, string name) where T : Control
+        {
+            return Run(() => (T)root.Controls.Find(name, true).Single());
+        }
+
+        public static string Text(Control root, string name) => Run(() => Get<Control>(root, name).Text);
+
+        /// <summary>
+        /// Clicks the named button as a user does (nothing happens while it is disabled), and
+        /// returns the text of a message box it showed.
+        /// </summary>
+        public static string Click(Control root, string name)
+        {
+            Control control = Get<Control>(root, name);
+            return Do(() =>
+            {
+                if (control is Button button)
+                {
+                    button.PerformClick();
+                }
+                else
+                {
+                    Raise(control, "OnClick", EventArgs.Empty);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Calls the control's protected On&lt;Event&gt; method, which raises the event to the
+        /// panel's handler.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        public static string MouseDown(Control root, string name) => Do(() => Raise(Get<Control>(root, name), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+
+        public static void MouseUp(Control root, string name) => Do(() => Raise(Get<Control>(root, name), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+
+        /// <summary>
+        /// Moves the track bar to the value, as dragging it does.
+        /// </summary>
+        public static void Scroll(Control root, string name, int value)
+        {
+            TrackBar bar = Get<TrackBar>(root, name);
+            Do(() =>
+            {
+                bar.Value = value;
+                Raise(bar, "OnScroll", EventArgs.Empty);
+            });
+        }
+
+        public static void Check(Control root, string name, bool value) => Do(() => Get<CheckBox>(root, name).Checked = value);
+
+        public static void SetText(Control root, string name, string value) => Do(() => Get<Control>(root, name).Text = value);
+
+        public static void WaitUntil(Func<bool> condition, string what, int milliseconds = 20000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < milliseconds, "timed out waiting for " + what);
+                Thread.Sleep(50);
+            }
+        }
+
+        public static void WaitText(Control root, string name, string text, int milliseconds = 20000)
+        {
+            WaitUntil(() => Text(root, name) == text, name + " = " + text + " (is " + Text(root, name) + ")", milliseconds);
+        }
+
+        /// <summary>
+        /// Waits until the panel's link label shows green "connected".
+        /// </summary>
+        public static void WaitConnected(Control panel, string label = "connectState")
+        {
+            WaitUntil(() => Run(() => Get<Control>(panel, label).Text == "已连接" && Get<Control>(panel, label).ForeColor == Color.Green), "connected");
+        }
+
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+    }
+
+    /// <summary>
+    /// What the stand-ins printed, read from the file in PAYLOADSDK_LOG.
+    /// </summary>
+    public static class SdkLog
+    {
+        private static string Path => Environment.GetEnvironmentVariable("PAYLOADSDK_LOG");
+
+        public static long Mark()
+        {
+            return File.Exists(Path) ? new FileInfo(Path).Length : 0;
+        }
+
+        public static string[] Since(long mark)
+        {
+            if (!File.Exists(Path))
+            {
+                return new string[0];
+            }
+            using (var stream = new FileStream(Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Seek(mark, SeekOrigin.Begin);
+                return new StreamReader(stream).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
+        public static bool Has(long mark, string line) => Since(mark).Contains("[payloadSDK] " + line);
+
+        public static void WaitFor(long mark, string line, int milliseconds = 10000)
+        {
+            Ui.WaitUntil(() => Since(mark).Any(l => l.Contains(line)), line, milliseconds);
+        }
+    }
+}
