@@ -197,9 +197,21 @@ namespace payloadSDK_C__.Tests
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
-        public static string MouseDown(Control root, string name) => Do(() => Raise(Get<Control>(root, name), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+        /// <summary>
+        /// Calls the handlers of the control's event (as the designer added them) without the
+        /// control's own mouse handling: Mono's button capture would keep a message box from
+        /// being closed.
+        /// </summary>
+        public static void RaiseEvent(Control control, string name, EventArgs e)
+        {
+            object key = typeof(Control).GetField(name + "Event", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            events[key]?.DynamicInvoke(control, e);
+        }
 
-        public static void MouseUp(Control root, string name) => Do(() => Raise(Get<Control>(root, name), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+        public static string MouseDown(Control root, string name) => Do(() => RaiseEvent(Get<Control>(root, name), "MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+
+        public static void MouseUp(Control root, string name) => Do(() => RaiseEvent(Get<Control>(root, name), "MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
 
         /// <summary>
         /// Moves the track bar to the value, as dragging it does.
@@ -277,6 +289,51 @@ namespace payloadSDK_C__.Tests
         public static void WaitFor(long mark, string line, int milliseconds = 10000)
         {
             Ui.WaitUntil(() => Since(mark).Any(l => l.Contains(line)), line, milliseconds);
+        }
+    }
+}
+
+namespace payloadSDK_C__.Tests
+{
+    /// <summary>
+    /// Calls into the SDK stand-in that a test makes itself, to stand for a device that drops the
+    /// link or goes silent.
+    /// </summary>
+    public static class Sdk
+    {
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern bool MegaphoneService_Reboot();
+
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern void ExtinguisherService_RegisterCallback(IntPtr callback);
+    }
+
+    public static class FileDialogs
+    {
+        /// <summary>
+        /// Clicks the named button, answers the file dialog it opens with the path, and waits for
+        /// the click to end.
+        /// </summary>
+        public static void ClickAndChoose(Control root, string button, string path)
+        {
+            Button b = Ui.Get<Button>(root, button);
+            var done = new ManualResetEventSlim();
+            Ui.Main.BeginInvoke(new Action(() => { try { b.PerformClick(); } finally { done.Set(); } }));
+            Ui.WaitUntil(() => Ui.Run(() =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                if (dialog == null)
+                {
+                    return false;
+                }
+                object owner = Ui.Field(dialog, "owner");
+                var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+                var open = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+                name.Text = path;
+                open.PerformClick();
+                return true;
+            }), "the file dialog");
+            Assert.True(done.Wait(20000), "the upload did not end");
         }
     }
 }
