@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,6 +17,13 @@ namespace payloadSDK_C__
         /// The panel shown now, or null before the first choice.
         /// </summary>
         private MyUserControl currentControl;
+
+        /// <summary>
+        /// The SDK keeps calling the callbacks that a panel registered until a new panel of the same
+        /// type registers its own, so the last panel of each type stays referenced and its
+        /// delegates are not collected.
+        /// </summary>
+        private readonly Dictionary<Type, MyUserControl> lastControls = new Dictionary<Type, MyUserControl>();
 
         public MainForm()
         {
@@ -35,6 +43,7 @@ namespace payloadSDK_C__
                 currentControl.Dispose();
             }
             currentControl = control;
+            lastControls[control.GetType()] = control;
             panel_content.Controls.Add(control);
         }
 

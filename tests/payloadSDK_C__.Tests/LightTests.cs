@@ -42,21 +42,22 @@ namespace payloadSDK_C__.Tests
             Ui.MouseUp(panel, "button_up");
             Assert.Equal("", Ui.Text(panel, "label_outOfRange"));
             Assert.DoesNotContain(SdkLog.Since(mark), l => l.Contains("GimbalControl 12100"));
-            foreach (var (button, line) in new[] { ("button_down", "LightService_GimbalControl 11900 9000 17000"), ("button_left", "LightService_GimbalControl 11900 9000 16900"), ("button_right", "LightService_GimbalControl 11900 9000 17000") })
+            int[] last = { 12000, 9000, 17000 };
+            foreach (var (button, pitch, yaw) in new[] { ("button_down", -100, 0), ("button_turnLeft", 0, -100), ("button_turnRight", 0, 100) })
             {
                 mark = SdkLog.Mark();
-                Ui.Do(() =>
-                {
-                    Ui.Raise(Ui.Get<Control>(panel, button), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                });
-                SdkLog.WaitFor(mark, line);
+                Ui.MouseDown(panel, button);
+                SdkLog.WaitFor(mark, "GimbalControl");
                 Ui.MouseUp(panel, button);
+                int[][] moves = SdkLog.Since(mark).Where(l => l.Contains("GimbalControl")).Select(l => l.Split(' ').Skip(2).Select(int.Parse).ToArray()).ToArray();
+                Assert.Equal(new[] { last[0] + pitch, 9000, last[2] + yaw }, moves[0]);
+                last = moves.Last();
             }
             mark = SdkLog.Mark();
-            Ui.MouseDown(panel, "button_left");
+            Ui.MouseDown(panel, "button_turnLeft");
             SdkLog.WaitFor(mark, " 9000 0");
             Ui.WaitText(panel, "label_outOfRange", "已到达水平最大范围");
-            Ui.MouseUp(panel, "button_left");
+            Ui.MouseUp(panel, "button_turnLeft");
             mark = SdkLog.Mark();
             Ui.Click(panel, "button_toBottom");
             Ui.Click(panel, "button_toCenter");
@@ -88,7 +89,7 @@ namespace payloadSDK_C__.Tests
             Ui.Scroll(panel, "trackBar_rotatingSpeed", 45);
             Assert.Equal("45°/s", Ui.Text(panel, "label_rotatingSpeedText"));
             long mark = SdkLog.Mark();
-            foreach (string button in new[] { "button_left", "button_right", "button_up", "button_down" })
+            foreach (string button in new[] { "button_turnLeft", "button_turnRight", "button_up", "button_down" })
             {
                 Ui.MouseDown(panel, button);
                 Ui.MouseUp(panel, button);

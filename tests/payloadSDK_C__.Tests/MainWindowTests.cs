@@ -58,20 +58,18 @@ namespace payloadSDK_C__.Tests
             try
             {
                 Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_English").PerformClick());
-                Properties.Settings.Default.Reload();
-                Assert.Equal("en-US", Properties.Settings.Default.UserLanguage);
+                Assert.Equal("en-US", new Properties.Settings().UserLanguage);
                 Assert.Equal("Settings", Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_Setting").Text));
                 Assert.Equal("Grab", Ui.Text(panel, "button_grap"));
                 Ui.WaitText(panel, "connectState", "Connected");
                 var other = Ui.Open("toolStripMenuItem_CaptureNet");
-                Assert.Equal("Safety switch", Ui.Text(other, "checkBox_safetySwitch"));
+                Ui.WaitText(other, "checkBox_safetySwitch", "Safety switch", 5000);
             }
             finally
             {
                 Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_Chinese").PerformClick());
             }
-            Properties.Settings.Default.Reload();
-            Assert.Equal("zh-CN", Properties.Settings.Default.UserLanguage);
+            Assert.Equal("zh-CN", new Properties.Settings().UserLanguage);
             Assert.Equal("设置", Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_Setting").Text));
         }
 

@@ -62,9 +62,20 @@ namespace payloadSDK_C__.Tests
             Assert.True(ready.Wait(20000), "the main window did not open");
         }
 
-        public static T Run<T>(Func<T> f) => (T)Main.Invoke(f);
+        /// <summary>
+        /// Runs on the UI thread without the test thread's context, so the UI thread's own culture
+        /// applies there, as for a user's click.
+        /// </summary>
+        public static T Run<T>(Func<T> f)
+        {
+            MainForm window = Main;
+            using (ExecutionContext.SuppressFlow())
+            {
+                return (T)window.Invoke(f);
+            }
+        }
 
-        public static void Run(Action a) => Main.Invoke(a);
+        public static void Run(Action a) => Run(() => { a(); return 0; });
 
         /// <summary>
         /// Runs the action on the UI thread and returns the text of the message box it showed (it
@@ -74,12 +85,16 @@ namespace payloadSDK_C__.Tests
         {
             var done = new ManualResetEventSlim();
             Exception error = null;
-            Main.BeginInvoke(new Action(() =>
+            MainForm window = Main;
+            using (ExecutionContext.SuppressFlow())
             {
-                try { a(); }
-                catch (Exception e) { error = e; }
-                finally { done.Set(); }
-            }));
+                window.BeginInvoke(new Action(() =>
+                {
+                    try { a(); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                }));
+            }
             string text = null;
             var watch = Stopwatch.StartNew();
             while (!done.Wait(50))
