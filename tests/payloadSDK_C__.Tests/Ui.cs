@@ -69,6 +69,10 @@ namespace payloadSDK_C__.Tests
         public static T Run<T>(Func<T> f)
         {
             MainForm window = Main;
+            if (!window.InvokeRequired)
+            {
+                return f();
+            }
             using (ExecutionContext.SuppressFlow())
             {
                 return (T)window.Invoke(f);
@@ -321,6 +325,21 @@ namespace payloadSDK_C__.Tests
 
         [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
         public static extern void ExtinguisherService_RegisterCallback(IntPtr callback);
+
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern void EmitterService_RegisterCallback(IntPtr callback);
+
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern void ResqmeService_RegisterCallback(IntPtr callback);
+
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern void SlowDescentDeviceService_RegisterCallback(IntPtr callback);
+
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern void WaterGunService_RegisterCallback(IntPtr callback);
+
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern void MegaphoneService_RegisterCallback(IntPtr callback);
     }
 
     public static class FileDialogs
