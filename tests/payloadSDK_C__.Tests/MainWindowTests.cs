@@ -101,14 +101,14 @@ namespace payloadSDK_C__.Tests
             string path = Path.Combine(dir, "config.ini");
             var ini = new IniFile(path);
             Assert.Equal("d", ini.ReadValue("device", "light_ip", "d"));
-            File.WriteAllText(path, "; comment\n[other]\nlight_ip=9\n\n[device]\nmegaphone_ip = 10.0.0.1 \n");
+            File.WriteAllText(path, "; comment\n[other]\nlight_ip=9\n\n[device]\nmegaphone_ip = 127.0.0.11 \n");
             Assert.Equal("d", ini.ReadValue("device", "light_ip", "d"));
             Assert.Equal("d", ini.ReadValue("missing", "light_ip", "d"));
-            Assert.Equal("10.0.0.1", ini.ReadValue("device", "megaphone_ip", "d"));
-            ini.WriteValue("device", "megaphone_ip", "10.0.0.2");
+            Assert.Equal("127.0.0.11", ini.ReadValue("device", "megaphone_ip", "d"));
+            ini.WriteValue("device", "megaphone_ip", "127.0.0.12");
             ini.WriteValue("device", "light_ip", "");
             ini.WriteValue("new", "key", "v");
-            Assert.Equal(new[] { "; comment", "[other]", "light_ip=9", "", "[device]", "megaphone_ip=10.0.0.2", "light_ip=", "[new]", "key=v" }, File.ReadAllLines(path));
+            Assert.Equal(new[] { "; comment", "[other]", "light_ip=9", "", "[device]", "megaphone_ip=127.0.0.12", "light_ip=", "[new]", "key=v" }, File.ReadAllLines(path));
             Assert.Equal("", ini.ReadValue("device", "light_ip", "d"));
         }
 
@@ -117,20 +117,20 @@ namespace payloadSDK_C__.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "config.ini"), "[other]\nkey=1\n[device]\nmegaphone_ip=10.1.2.3\n");
+            File.WriteAllText(Path.Combine(dir, "config.ini"), "[other]\nkey=1\n[device]\nmegaphone_ip=127.0.0.3\n");
             string old = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;
             try
             {
                 var panel = Ui.Open("toolStripMenuItem_Setting");
-                Assert.Equal("10.1.2.3", Ui.Text(panel, "textBox_ip_Megaphone"));
+                Assert.Equal("127.0.0.3", Ui.Text(panel, "textBox_ip_Megaphone"));
                 Assert.Equal("192.168.144.24", Ui.Text(panel, "textBox_ip_Light"));
                 Ui.SetText(panel, "textBox_ip_Light", " 127.0.0.9 ");
                 MainForm window = Ui.Main;
                 Ui.Click(panel, "button_save");
                 Ui.WaitUntil(() => window.IsDisposed, "the program to exit");
                 string[] lines = File.ReadAllLines(Path.Combine(dir, "config.ini"));
-                Assert.Equal(new[] { "[other]", "key=1", "[device]", "megaphone_ip=10.1.2.3" }, lines.Take(4));
+                Assert.Equal(new[] { "[other]", "key=1", "[device]", "megaphone_ip=127.0.0.3" }, lines.Take(4));
                 Assert.Contains("light_ip=127.0.0.9", lines);
                 Assert.Contains("plLight_ip=192.168.144.36", lines);
                 var again = Ui.Open("toolStripMenuItem_Setting");
