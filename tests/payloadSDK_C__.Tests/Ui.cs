@@ -216,21 +216,9 @@ namespace payloadSDK_C__.Tests
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
-        /// <summary>
-        /// Calls the handlers of the control's event (as the designer added them) without the
-        /// control's own mouse handling: Mono's button capture would keep a message box from
-        /// being closed.
-        /// </summary>
-        public static void RaiseEvent(Control control, string name, EventArgs e)
-        {
-            object key = typeof(Control).GetField(name + "Event", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
-            events[key]?.DynamicInvoke(control, e);
-        }
+        public static string MouseDown(Control root, string name) => Do(() => Raise(Get<Control>(root, name), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
 
-        public static string MouseDown(Control root, string name) => Do(() => RaiseEvent(Get<Control>(root, name), "MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-
-        public static void MouseUp(Control root, string name) => Do(() => RaiseEvent(Get<Control>(root, name), "MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+        public static void MouseUp(Control root, string name) => Do(() => Raise(Get<Control>(root, name), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
 
         /// <summary>
         /// Moves the track bar to the value, as dragging it does.
