@@ -242,6 +242,15 @@ static void start_device_thread(void)
 }
 #define STARTED() pthread_once(&device_once, start_device_thread)
 
+/* Asks the device thread to answer on its next round. */
+static void request(int *due)
+{
+    STARTED();
+    pthread_mutex_lock(&lock);
+    *due = 1;
+    pthread_mutex_unlock(&lock);
+}
+
 /* ---------- Opus ---------- */
 
 #define MAX_CODECS 64
@@ -375,11 +384,8 @@ void EmitterService_Launch(int index)
 
 void EmitterService_GetStatus(void)
 {
-    STARTED();
     say("EmitterService_GetStatus");
-    pthread_mutex_lock(&lock);
-    emitter_status_due = 1;
-    pthread_mutex_unlock(&lock);
+    request(&emitter_status_due);
 }
 
 /* ---------- extinguisher ---------- */
@@ -395,9 +401,7 @@ void ExtinguisherService_Operate(int operate_type)
 void ExtinguisherService_Heartbeat(void)
 {
     say("ExtinguisherService_Heartbeat");
-    pthread_mutex_lock(&lock);
-    extinguisher_due = 1;
-    pthread_mutex_unlock(&lock);
+    request(&extinguisher_due);
 }
 
 /* ---------- water branch ---------- */
@@ -408,9 +412,7 @@ void WaterBranchService_HoseDetachment(int operate_type) { say("WaterBranchServi
 void WaterBranchService_Heartbeat(void)
 {
     say("WaterBranchService_Heartbeat");
-    pthread_mutex_lock(&lock);
-    waterbranch_due = 1;
-    pthread_mutex_unlock(&lock);
+    request(&waterbranch_due);
 }
 
 /* ---------- water gun ---------- */
@@ -439,9 +441,7 @@ void WaterGunService_ToRight(void) { watergun_turn("WaterGunService_ToRight", 1)
 void WaterGunService_Heartbeat(void)
 {
     say("WaterGunService_Heartbeat");
-    pthread_mutex_lock(&lock);
-    watergun_due = 1;
-    pthread_mutex_unlock(&lock);
+    request(&watergun_due);
 }
 
 /* ---------- resqme ---------- */
@@ -493,9 +493,7 @@ void SlowDescentDeviceService_actionControl(int mode, int speed_or_length)
 int LightService_FetchTemperature(void)
 {
     say("LightService_FetchTemperature");
-    pthread_mutex_lock(&lock);
-    light_due = 1;
-    pthread_mutex_unlock(&lock);
+    request(&light_due);
     return 1;
 }
 

@@ -64,7 +64,7 @@ namespace payloadSDK_C__.util
 
         /// <summary>
         /// Returns the line of the key in the section, or -1. sectionEnd is where a new key of the
-        /// section goes (after its last non-empty line), or -1 when the section is missing.
+        /// section goes (after its header or its last key line), or -1 when the section is missing.
         /// </summary>
         private static int FindKey(List<string> lines, string section, string key, out int sectionEnd)
         {
