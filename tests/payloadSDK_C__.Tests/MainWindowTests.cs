@@ -58,7 +58,6 @@ namespace payloadSDK_C__.Tests
             try
             {
                 Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_English").PerformClick());
-                Assert.Equal("en-US", new Properties.Settings().UserLanguage);
                 Assert.Equal("Settings", Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_Setting").Text));
                 Assert.Equal("Grab", Ui.Text(panel, "button_grap"));
                 Ui.WaitText(panel, "connectState", "Connected");
@@ -69,8 +68,12 @@ namespace payloadSDK_C__.Tests
             {
                 Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_Chinese").PerformClick());
             }
-            Assert.Equal("zh-CN", new Properties.Settings().UserLanguage);
             Assert.Equal("设置", Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_Setting").Text));
+            // The program itself, under its own configuration: each start shows the language that
+            // the one before chose.
+            Ui.StartProgram("toolStripMenuItem_English");
+            Assert.Equal("Payload control", Ui.StartProgram("toolStripMenuItem_Chinese"));
+            Assert.Equal("载荷控制", Ui.StartProgram(null));
         }
 
         [Fact]

@@ -114,6 +114,44 @@ namespace payloadSDK_C__.Tests
         }
 
         /// <summary>
+        /// Starts the program as `mono payloadSDK_C__.exe` does, in its own AppDomain with its own
+        /// configuration, chooses the menu item (if any) and closes it. Returns the window's title
+        /// at the start, which shows the language that the start read.
+        /// </summary>
+        public static string StartProgram(string menuItem)
+        {
+            string dir = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
+            AppDomain domain = AppDomain.CreateDomain("payloadSDK_C__.exe", null, new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = Path.Combine(dir, "payloadSDK_C__.exe.config") });
+            var program = new Thread(() => domain.ExecuteAssembly(Path.Combine(dir, "payloadSDK_C__.exe")));
+            program.Start();
+            domain.SetData("menuItem", menuItem);
+            domain.DoCallBack(ChooseAndClose);
+            Assert.True(program.Join(20000), "the program did not exit");
+            string title = (string)domain.GetData("title");
+            AppDomain.Unload(domain);
+            return title;
+        }
+
+        /// <summary>
+        /// Runs in the program's AppDomain: waits for its window, then chooses and closes.
+        /// </summary>
+        private static void ChooseAndClose()
+        {
+            WaitUntil(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].IsHandleCreated, "the program's window");
+            Form window = Application.OpenForms[0];
+            window.Invoke(new Action(() =>
+            {
+                AppDomain.CurrentDomain.SetData("title", window.Text);
+                string menuItem = (string)AppDomain.CurrentDomain.GetData("menuItem");
+                if (menuItem != null)
+                {
+                    FindItem(window.MainMenuStrip.Items, menuItem).PerformClick();
+                }
+                window.Close();
+            }));
+        }
+
+        /// <summary>
         /// Waits for a message box shown later (from a panel's thread), closes it and returns its
         /// text, or null when none came.
         /// </summary>
