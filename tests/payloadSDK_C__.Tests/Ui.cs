@@ -103,7 +103,15 @@ namespace payloadSDK_C__.Tests
             var watch = Stopwatch.StartNew();
             while (!done.Wait(50))
             {
-                text = CloseMessage() ?? text;
+                // An action that closes the program (Save restarts it) ends the polling: once the
+                // window's handle is gone, no message box can come and the window takes no Invoke.
+                try
+                {
+                    text = window.IsHandleCreated ? CloseMessage() ?? text : text;
+                }
+                catch (InvalidOperationException) when (!window.IsHandleCreated)
+                {
+                }
                 Assert.True(watch.ElapsedMilliseconds < 30000, "the action did not end");
             }
             if (error != null)
