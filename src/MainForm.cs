@@ -31,8 +31,9 @@ namespace payloadSDK_C__
         }
 
         /// <summary>
-        /// Cleans, removes and disposes the open panel, then shows the new one; adding it runs its
-        /// Load, which applies the language.
+        /// Cleans and removes the open panel, then shows the new one; adding it runs its Load, which
+        /// applies the language. The removed panel is not disposed: its own threads end after
+        /// clean() and may still Invoke on it until then.
         /// </summary>
         private void showControl(MyUserControl control)
         {
@@ -40,7 +41,6 @@ namespace payloadSDK_C__
             {
                 currentControl.clean();
                 panel_content.Controls.Remove(currentControl);
-                currentControl.Dispose();
             }
             currentControl = control;
             lastControls[control.GetType()] = control;

@@ -39,13 +39,12 @@ namespace payloadSDK_C__.Tests
         }
 
         [Fact]
-        public void Choosing_a_panel_cleans_and_disposes_the_open_one_and_shows_the_chosen_one()
+        public void Choosing_a_panel_cleans_and_removes_the_open_one_and_shows_the_chosen_one()
         {
             var first = (MyUserControl)Ui.Open("toolStripMenuItem_Gripper");
             var second = Ui.Open("toolStripMenuItem_Emitter");
             Assert.IsType<EmitterControl>(second);
             Assert.True((bool)Ui.Field(first, "isCleaning"));
-            Assert.True(Ui.Run(() => first.IsDisposed));
             Assert.Equal(new Control[] { second }, Ui.Run(() => Ui.Main.Controls.Find("panel_content", true)[0].Controls.Cast<Control>().ToArray()));
             Assert.True(Ui.Run(() => second.Visible && second.IsHandleCreated));
         }

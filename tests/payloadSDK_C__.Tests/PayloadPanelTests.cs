@@ -91,6 +91,21 @@ namespace payloadSDK_C__.Tests
         }
 
         [Fact]
+        public void WaterBranch_left_within_3_s_of_a_release_unlocks_its_button_and_the_program_runs_on()
+        {
+            var panel = Ui.Open("toolStripMenuItem_WaterBranch");
+            Ui.WaitConnected(panel);
+            Ui.Check(panel, "checkBox_safetySwitch", true);
+            MainForm window = Ui.Main;
+            Button button = Ui.Get<Button>(panel, "button_releaseHose");
+            Ui.Click(panel, "button_releaseHose");
+            Ui.Open("toolStripMenuItem_Gripper");
+            Thread.Sleep(3500);
+            Assert.Same(window, Ui.Main);
+            Assert.Equal("释放水带", Ui.Run(() => button.Text));
+        }
+
+        [Fact]
         public void Resqme_switch_shows_the_rounds_and_launches_them()
         {
             var panel = Ui.Open("toolStripMenuItem_Resqme");
