@@ -162,6 +162,9 @@ namespace payloadSDK_C__.Tests
         {
             var panel = Ui.Open("toolStripMenuItem_Megaphone");
             Ui.WaitConnected(panel, "connectState_Megaphone");
+            // The link is dropped only once the panel's first reconnect loop has ended, so that
+            // its next tick sees the loss.
+            Ui.WaitUntil(() => !(bool)Ui.Field(panel, "isConnecting"), "the reconnect loop to end");
             long mark = SdkLog.Mark();
             Sdk.MegaphoneService_Reboot();
             Ui.WaitUntil(() => Ui.Text(panel, "connectState_Megaphone") == "未连接", "red", 5000);

@@ -141,11 +141,13 @@ namespace payloadSDK_C__.Tests
         }
 
         /// <summary>
-        /// Runs in the program's AppDomain: waits for its window, then chooses and closes.
+        /// Runs in the program's AppDomain: waits until its window has finished loading (Mono may
+        /// run an Invoke inside Load; Shown comes after it), then chooses and closes.
         /// </summary>
         private static void ChooseAndClose()
         {
-            WaitUntil(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].IsHandleCreated, "the program's window");
+            FieldInfo shown = typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic);
+            WaitUntil(() => Application.OpenForms.Count > 0 && (bool)shown.GetValue(Application.OpenForms[0]), "the program's window");
             Form window = Application.OpenForms[0];
             window.Invoke(new Action(() =>
             {
