@@ -70,8 +70,8 @@ namespace payloadSDK_C__.control
                 MessageBox.Show(resManager.GetString("need_open_safety_switch"));
                 return;
             }
-            CaptureNetService_Launch();
-            MessageBox.Show(resManager.GetString("launch_command_executed"));
+            // Launch answers false when the command did not reach the device.
+            MessageBox.Show(resManager.GetString(CaptureNetService_Launch() ? "launch_command_executed" : "launch_command_failed"));
         }
 
 
@@ -126,11 +126,16 @@ namespace payloadSDK_C__.control
                     // Stays true until the reconnect loop ends, so overlapping ticks never start a
                     // second loop.
                     isConnecting = true;
-                    this.connectState.Invoke(new Action(() =>
+                    // Before the window exists there is no label to turn red; the reconnect
+                    // starts all the same.
+                    if (this.connectState.IsHandleCreated)
                     {
-                        this.connectState.Text = resManager.GetString("unconnected");
-                        this.connectState.ForeColor = Color.Red;
-                    }));
+                        this.connectState.Invoke(new Action(() =>
+                        {
+                            this.connectState.Text = resManager.GetString("unconnected");
+                            this.connectState.ForeColor = Color.Red;
+                        }));
+                    }
                     // Blocks this tick for 5 s before the reconnect loop starts.
                     System.Threading.Thread.Sleep(5000);
 

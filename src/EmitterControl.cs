@@ -52,9 +52,10 @@ namespace payloadSDK_C__.control
         {
             InitializeComponent();
             thisControl = this;
-            getConnectState();
+            // Registered first, so the reply to the status request in getConnectState is received.
             _callback = new EmitterStatusCallback(emitterStatusCallback);
             EmitterService_RegisterCallback(_callback);
+            getConnectState();
         }
 
         /// <summary>
@@ -111,11 +112,16 @@ namespace payloadSDK_C__.control
                 else if (!isConnecting)
                 {
                     isConnecting = true;
-                    connectState.Invoke(new Action(() =>
+                    // Before the window exists there is no label to turn red; the reconnect
+                    // starts all the same.
+                    if (connectState.IsHandleCreated)
                     {
-                        connectState.Text = this.resManager.GetString("unconnected");
-                        connectState.ForeColor = Color.Red;
-                    }));
+                        connectState.Invoke(new Action(() =>
+                        {
+                            connectState.Text = this.resManager.GetString("unconnected");
+                            connectState.ForeColor = Color.Red;
+                        }));
+                    }
                     // Waits 5 s on this pool thread before retrying. Other ticks keep firing
                     // meanwhile but see isConnecting set.
                     Thread.Sleep(5000);
@@ -229,6 +235,11 @@ namespace payloadSDK_C__.control
             this.resManager = new ResourceManager(
             "payloadSDK_C__.Language",
             typeof(payloadSDK_C__.Properties.Resources).Assembly);
+            // Reports before the window exists (or after it is gone) have nothing to show.
+            if (!thisControl.IsHandleCreated)
+            {
+                return;
+            }
             thisControl.Invoke(new Action(() =>
             {
                 byte[] data = new byte[length];

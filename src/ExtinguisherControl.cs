@@ -100,11 +100,16 @@ namespace payloadSDK_C__.control
                 else if (!isConnecting)
                 {
                     isConnecting = true;
-                    thisControl.Invoke(new Action(() =>
+                    // Before the window exists there is no label to turn red; the reconnect
+                    // starts all the same.
+                    if (thisControl.IsHandleCreated)
                     {
-                        connectState.Text = this.resManager.GetString("unconnected");
-                        connectState.ForeColor = Color.Red;
-                    }));
+                        thisControl.Invoke(new Action(() =>
+                        {
+                            connectState.Text = this.resManager.GetString("unconnected");
+                            connectState.ForeColor = Color.Red;
+                        }));
+                    }
                     Thread.Sleep(5000);
                     Thread mythread = new Thread(new ThreadStart(() =>
                     {
@@ -172,9 +177,13 @@ namespace payloadSDK_C__.control
             ExtinguisherService_Operate(1);
             button_open.Text = this.resManager.GetString("opening");
             button_open.Enabled = false;
-            Thread.Sleep(1000);
-            // This resource key restores the button's normal localized caption.
-            button_open.Text = this.resManager.GetString("button_open.Text");
+            // The caption comes back 1 s later without holding the UI thread, so the opening
+            // caption is shown meanwhile.
+            System.Threading.Tasks.Task.Delay(1000).ContinueWith(t => thisControl.BeginInvoke(new Action(() =>
+            {
+                // This resource key restores the button's normal localized caption.
+                button_open.Text = this.resManager.GetString("button_open.Text");
+            })));
         }
 
         private void ExtinguisherControl_Load(object sender, EventArgs e)

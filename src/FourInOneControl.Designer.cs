@@ -10,6 +10,12 @@ namespace payloadSDK_C__.control
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The SDK no longer calls back into a disposed panel.
+                FourInOneService_RegisterCallback(null);
+                FourInOneService_RegisterOtherCallback(null);
+            }
             base.Dispose(disposing);
         }
 

@@ -278,11 +278,16 @@ namespace payloadSDK_C__.control
                     if (isConnecting == false)
                     {
                         isConnecting = true;
-                        thisControl.Invoke(new Action(() =>
+                        // Before the window exists there is no label to turn red; the reconnect
+                        // starts all the same.
+                        if (thisControl.IsHandleCreated)
                         {
-                            connectState_FourInOne.Text = resManager.GetString("unconnected");
-                            connectState_FourInOne.ForeColor = Color.Red;
-                        }));
+                            thisControl.Invoke(new Action(() =>
+                            {
+                                connectState_FourInOne.Text = resManager.GetString("unconnected");
+                                connectState_FourInOne.ForeColor = Color.Red;
+                            }));
+                        }
                         // The wait gives the link a chance to come back on its own before
                         // reconnection is attempted.
                         Thread.Sleep(5 * 1000);//5秒（因为串口有时候，会自动连接）
@@ -360,8 +365,15 @@ namespace payloadSDK_C__.control
                 if (comboBox_devices.SelectedItem != null)
                 {
                     button_shout.Text = resManager.GetString("stopShouting");
-                    // Recording is started at most once, whether here or in Load. Later starts
-                    // only set isShouting again.
+                    // Recording moves to the chosen microphone when it runs on another one.
+                    if (waveIn.DeviceNumber != comboBox_devices.SelectedIndex)
+                    {
+                        waveIn.StopRecording();
+                        waveIn.DeviceNumber = comboBox_devices.SelectedIndex;
+                        isStartRecording = false;
+                    }
+                    // Recording is started once, here or in Load, and again only on another
+                    // microphone. Later starts only set isShouting again.
                     if (isStartRecording == false)
                     {
                         waveIn.StartRecording();
@@ -396,7 +408,7 @@ namespace payloadSDK_C__.control
                 {
                     voiceType = 1;
                 }
-                FourInOneService_PlayTTS(voiceType, loop, Encoding.UTF8.GetBytes(richTextBox_tts.Text));
+                FourInOneService_PlayTTS(voiceType, loop, Encoding.UTF8.GetBytes(richTextBox_tts.Text + "\0"));
             }
             else
             {
@@ -436,12 +448,14 @@ namespace payloadSDK_C__.control
         private void button_turnOnFlash_Click(object sender, EventArgs e)
         {
             FourInOneService_SharpFlash(1);
+            // The flash lights the lamp, so flash-off then sends SharpFlash(0).
+            lightIsOpen = true;
         }
 
         private void button_turnOffFlash_Click(object sender, EventArgs e)
         {
             // When the light is not on, this sends OpenLight(0) instead of SharpFlash(0).
-            // lightIsOpen only follows the two light buttons in this control.
+            // lightIsOpen follows the two light buttons and flash-on in this control.
             if (lightIsOpen == false)
             {
                 FourInOneService_OpenLight(0);
@@ -662,9 +676,9 @@ namespace payloadSDK_C__.control
             }
             string fileName = checkedListBox_fileList.SelectedItem.ToString();
             Console.WriteLine(fileName);
-            // File names are sent as UTF-8 bytes here. Delete and upload pass UTF-16 strings
-            // through CharSet.Unicode instead.
-            FourInOneService_PlayAudio(Encoding.UTF8.GetBytes(fileName), 0);
+            // File names are sent as NUL-terminated UTF-8 bytes here. Delete and upload pass
+            // UTF-16 strings through CharSet.Unicode instead.
+            FourInOneService_PlayAudio(Encoding.UTF8.GetBytes(fileName + "\0"), 0);
         }
 
         private void button_loopPlayFile_Click(object sender, EventArgs e)
@@ -676,7 +690,7 @@ namespace payloadSDK_C__.control
             }
             string fileName = checkedListBox_fileList.SelectedItem.ToString();
             Console.WriteLine(fileName);
-            FourInOneService_PlayAudio(Encoding.UTF8.GetBytes(fileName), 1);
+            FourInOneService_PlayAudio(Encoding.UTF8.GetBytes(fileName + "\0"), 1);
         }
 
         private void button_stopPlayFile_Click(object sender, EventArgs e)

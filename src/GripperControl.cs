@@ -79,11 +79,16 @@ namespace payloadSDK_C__.control
                     if (!isConnecting)
                     {
                         isConnecting = true;
-                        this.connectState.Invoke(new Action(() =>
+                        // Before the window exists there is no label to turn red; the reconnect
+                        // starts all the same.
+                        if (this.connectState.IsHandleCreated)
                         {
-                            this.connectState.Text = resManager.GetString("unconnected");
-                            this.connectState.ForeColor = Color.Red;
-                        }));
+                            this.connectState.Invoke(new Action(() =>
+                            {
+                                this.connectState.Text = resManager.GetString("unconnected");
+                                this.connectState.ForeColor = Color.Red;
+                            }));
+                        }
                         // This tick's thread waits 5 s before the retries start, while other ticks
                         // keep firing.
                         Thread.Sleep(5000);

@@ -120,11 +120,16 @@ namespace payloadSDK_C__.control
                     if (!isConnecting)
                     {
                         isConnecting = true;
-                        this.connectState_Light.Invoke(new Action(() =>
+                        // Before the window exists there is no label to turn red; the reconnect
+                        // starts all the same.
+                        if (this.connectState_Light.IsHandleCreated)
                         {
-                            this.connectState_Light.Text = resManager.GetString("unconnected");
-                            this.connectState_Light.ForeColor = Color.Red;
-                        }));
+                            this.connectState_Light.Invoke(new Action(() =>
+                            {
+                                this.connectState_Light.Text = resManager.GetString("unconnected");
+                                this.connectState_Light.ForeColor = Color.Red;
+                            }));
+                        }
                         Thread.Sleep(5000);
                         Thread connect = new Thread(() =>
                         {
@@ -182,11 +187,14 @@ namespace payloadSDK_C__.control
         private void button_turnOnFlash_Click(object sender, EventArgs e)
         {
             LightService_SharpFlash(1); //开爆闪
+            // The flash lights the lamp, so flash-off then sends SharpFlash(0).
+            this.lightIsOpen = true;
         }
 
         private void button_turnOffFlash_Click(object sender, EventArgs e)
         {
-            // With the lamp off, this button sends a lamp-off command instead of a flash-off one.
+            // With neither lamp-on nor flash-on pressed since the last lamp-off, this button sends
+            // a lamp-off command instead of a flash-off one.
             if (!this.lightIsOpen)
             {
                 LightService_OpenLight(0);

@@ -310,11 +310,16 @@ namespace payloadSDK_C__.control
                 else if(!isConnecting)
                 {
                     isConnecting = true;
-                    thisControl.Invoke(new Action(() =>
+                    // Before the window exists there is no label to turn red; the reconnect
+                    // starts all the same.
+                    if (thisControl.IsHandleCreated)
                     {
-                        connectState_Megaphone.Text = resManager.GetString("unconnected");
-                        connectState_Megaphone.ForeColor = Color.Red;
-                    }));
+                        thisControl.Invoke(new Action(() =>
+                        {
+                            connectState_Megaphone.Text = resManager.GetString("unconnected");
+                            connectState_Megaphone.ForeColor = Color.Red;
+                        }));
+                    }
                     
                     // This blocks a thread-pool thread for 5 s. Other ticks can still fire
                     // meanwhile, but they skip because isConnecting is already true.
@@ -400,6 +405,13 @@ namespace payloadSDK_C__.control
             {
                 button_shout.Text = resManager.GetString("stopShouting");
                 
+                // Recording moves to the chosen microphone when it runs on another one.
+                if (waveIn.DeviceNumber != comboBox_devices.SelectedIndex)
+                {
+                    waveIn.StopRecording();
+                    waveIn.DeviceNumber = comboBox_devices.SelectedIndex;
+                    this.isStartRecording = false;
+                }
                 // WaveIn cannot be started twice. Stopping a shout only clears isShouting;
                 // recording keeps running and DataAvailable discards the buffers.
                 if (!isStartRecording)
@@ -436,7 +448,7 @@ namespace payloadSDK_C__.control
                     // 0 is the male voice and 1 the female voice, following the radio buttons.
                     voiceType = 1;
                 }
-                MegaphoneService_PlayTTS(voiceType, loop, Encoding.UTF8.GetBytes(richTextBox_tts.Text));
+                MegaphoneService_PlayTTS(voiceType, loop, Encoding.UTF8.GetBytes(richTextBox_tts.Text + "\0"));
             }
             else
             {
@@ -508,7 +520,7 @@ namespace payloadSDK_C__.control
             }
             string selectedString = checkedListBox_fileList.SelectedItem.ToString();
             Console.WriteLine(selectedString);
-            MegaphoneService_PlayAudio(Encoding.UTF8.GetBytes(selectedString), 0);
+            MegaphoneService_PlayAudio(Encoding.UTF8.GetBytes(selectedString + "\0"), 0);
         }
 
         private void button_loopPlayFile_Click(object sender, EventArgs e)
@@ -520,7 +532,7 @@ namespace payloadSDK_C__.control
             }
             string selectedString = checkedListBox_fileList.SelectedItem.ToString();
             Console.WriteLine(selectedString);
-            MegaphoneService_PlayAudio(Encoding.UTF8.GetBytes(selectedString), 1);
+            MegaphoneService_PlayAudio(Encoding.UTF8.GetBytes(selectedString + "\0"), 1);
         }
 
         private void button_stopPlayFile_Click(object sender, EventArgs e)
@@ -626,6 +638,11 @@ namespace payloadSDK_C__.control
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The SDK no longer calls back into a disposed panel.
+                MegaphoneService_RegisterCallback(null);
             }
             base.Dispose(disposing);
         }

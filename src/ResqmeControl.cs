@@ -219,6 +219,9 @@ namespace payloadSDK_C__.control
             resManager = new ResourceManager("payloadSDK_C__.Language", typeof(Properties.Resources).Assembly);
             // Any callback, whatever its content, counts as the payload being alive.
             updateTime = DateTime.Now;
+            // Reports before the window exists (or after it is gone) have nothing to show.
+            if (!thisControl.IsHandleCreated)
+                return;
 
             // Invoke waits for the UI thread, so dataPtr is copied while the native call is still
             // in progress.
@@ -278,7 +281,7 @@ namespace payloadSDK_C__.control
                 button_launch = this.button_launch_1;
             }
 
-                // Only 0x00 enables the button. Values other than 0x00 to 0x02 leave the label and
+                // Only 0x00 enables the buttons. Values other than 0x00 to 0x02 leave the label and
                 // button as they are.
                 switch (state)
             {
@@ -287,6 +290,8 @@ namespace payloadSDK_C__.control
                     label_state.Text = resManager.GetString("in_the_warehouse");//"仓内";
                     label_state.ForeColor = Color.Green;
                     button_launch.Enabled = true;
+                    // A loaded round can be launched with launch-all again.
+                    button_launch_all.Enabled = true;
                     break;
                 // 空
                 case 0x01:
@@ -369,6 +374,11 @@ namespace payloadSDK_C__.control
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The SDK no longer calls back into a disposed panel.
+                ResqmeService_RegisterCallback(null);
             }
             base.Dispose(disposing);
         }

@@ -29,7 +29,7 @@ namespace payloadSDK_C__.control
             string captureNet_ip = iniFile.ReadValue("device", "captureNet_ip", "192.168.144.25");
             string emitter_ip = iniFile.ReadValue("device", "emitter_ip", "192.168.144.26");
             string fourInOne_ip = iniFile.ReadValue("device", "fourInOne_ip", "192.168.144.27");
-            string thrower_ip = iniFile.ReadValue("device", "thrower_ip", "192.168.144.99");
+            string thrower_ip = iniFile.ReadValue("device", "thrower_ip", "192.168.144.28");
             string slowDescentDevice_ip = iniFile.ReadValue("device", "slowDescentDevice_ip", "192.168.144.29");
             string gripper_ip = iniFile.ReadValue("device", "gripper_ip", "192.168.144.30");
             string resqme_ip = iniFile.ReadValue("device", "resqme_ip", "192.168.144.31");

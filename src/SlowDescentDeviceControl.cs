@@ -187,6 +187,11 @@ namespace payloadSDK_C__.control
             Thread.CurrentThread.CurrentUICulture = cul;
             resManager = new ResourceManager("payloadSDK_C__.Language", typeof(Resources).Assembly);//重新绑定资源文件s
             updateTime = DateTime.Now;
+            // Reports before the window exists (or after it is gone) have nothing to show.
+            if (!thisControl.IsHandleCreated)
+            {
+                return;
+            }
 
             //拷贝数据
             thisControl.Invoke(new Action(delegate
@@ -262,6 +267,12 @@ namespace payloadSDK_C__.control
                     data_int = 20;
                     mSpeedEditText.Text = "20";
                 }
+                // A negative speed would turn the command into the other direction.
+                if (data_int < 0)
+                {
+                    data_int = 0;
+                    mSpeedEditText.Text = "0";
+                }
                 // Rise sends 20 minus the speed, so speed 5 sends 15. An empty box parses as 0 and
                 // sends 20, the same value the stop button sends.
                 SlowDescentDeviceService_actionControl(liftingMethod, 20 - data_int);
@@ -289,6 +300,12 @@ namespace payloadSDK_C__.control
                 {
                     data_int = 20;
                     mSpeedEditText.Text = "20";
+                }
+                // A negative speed would turn the command into the other direction.
+                if (data_int < 0)
+                {
+                    data_int = 0;
+                    mSpeedEditText.Text = "0";
                 }
                 // Descent sends 20 plus the speed, so speed 5 sends 25 and the top speed of 20
                 // sends 40. An empty box sends 20, which is the stop value.
@@ -365,6 +382,11 @@ namespace payloadSDK_C__.control
                         data_float = 30;
                         mLengthEditText.Text = "30";
                     }
+                    if (data_float < 0)
+                    {
+                        data_float = 0;
+                        mLengthEditText.Text = "0";
+                    }
                     // The length is sent in tenths of a metre, so 12.5 sends 125 and the 30 m cap
                     // sends 300. An empty box sends 0.
                     data_int = (int)(data_float * 10);
@@ -424,6 +446,11 @@ namespace payloadSDK_C__.control
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The SDK no longer calls back into a disposed panel.
+                SlowDescentDeviceService_RegisterCallback(null);
             }
             base.Dispose(disposing);
         }
@@ -569,7 +596,7 @@ namespace payloadSDK_C__.control
             // mLengthEditText
             // 
             this.mLengthEditText.Location = new System.Drawing.Point(156, 54);
-            this.mLengthEditText.MaxLength = 2;
+            this.mLengthEditText.MaxLength = 4;
             this.mLengthEditText.Name = "mLengthEditText";
             this.mLengthEditText.Size = new System.Drawing.Size(40, 21);
             this.mLengthEditText.TabIndex = 44;

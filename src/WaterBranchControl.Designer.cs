@@ -27,6 +27,11 @@ namespace payloadSDK_C__.control
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The SDK no longer calls back into a disposed panel.
+                WaterBranchService_RegisterCallback(null);
+            }
             base.Dispose(disposing);
         }
 

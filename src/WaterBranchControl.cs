@@ -161,11 +161,16 @@ namespace payloadSDK_C__.control
                         return;
                     }
                     isConnecting = true;
-                    thisControl.Invoke(new Action(() =>
+                    // Before the window exists there is no label to turn red; the reconnect
+                    // starts all the same.
+                    if (thisControl.IsHandleCreated)
                     {
-                        this.connectState.Text = resManager.GetString("unconnected");
-                        this.connectState.ForeColor = Color.Red;
-                    }));
+                        thisControl.Invoke(new Action(() =>
+                        {
+                            this.connectState.Text = resManager.GetString("unconnected");
+                            this.connectState.ForeColor = Color.Red;
+                        }));
+                    }
                     // Blocks this tick for 5 s before reconnecting; ticks that fire meanwhile
                     // return at the isConnecting check.
                     Thread.Sleep(5000);
@@ -254,6 +259,11 @@ namespace payloadSDK_C__.control
             Thread thread = new Thread(new ThreadStart(() =>
             {
                 Thread.Sleep(3000);
+                // A window closed meanwhile has no button left to restore.
+                if (!thisControl.IsHandleCreated)
+                {
+                    return;
+                }
                 thisControl.Invoke(new Action(() =>
                 {
                     // The original text comes from the resource key named after the control's Text
@@ -284,6 +294,11 @@ namespace payloadSDK_C__.control
             Thread thread = new Thread(new ThreadStart(() =>
             {
                 Thread.Sleep(3000);
+                // A window closed meanwhile has no button left to restore.
+                if (!thisControl.IsHandleCreated)
+                {
+                    return;
+                }
                 thisControl.Invoke(new Action(() =>
                 {
                     button_detach.Text = resManager.GetString("button_detach.Text");

@@ -168,11 +168,16 @@ namespace payloadSDK_C__.control
                         // from starting more reconnect threads.
                         isConnecting = true;
 
-                        thisControl.Invoke(new Action(() =>
+                        // Before the window exists there is no label to turn red; the reconnect
+                        // starts all the same.
+                        if (thisControl.IsHandleCreated)
                         {
-                            connectState.Text = resManager.GetString("unconnected");
-                            connectState.ForeColor = System.Drawing.Color.Red;
-                        }));
+                            thisControl.Invoke(new Action(() =>
+                            {
+                                connectState.Text = resManager.GetString("unconnected");
+                                connectState.ForeColor = System.Drawing.Color.Red;
+                            }));
+                        }
 
                         // 休眠5秒钟
                         Thread.Sleep(5000);
@@ -462,6 +467,11 @@ namespace payloadSDK_C__.control
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The SDK no longer calls back into a disposed panel.
+                WaterGunService_RegisterCallback(null);
             }
             base.Dispose(disposing);
         }

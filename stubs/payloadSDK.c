@@ -368,7 +368,8 @@ REGISTER(FourInOneService_RegisterOtherCallback, data_cb, fourinone_other_cb)
 
 /* ---------- capture net, gripper ---------- */
 
-int CaptureNetService_Launch(void) { say("CaptureNetService_Launch"); return 1; }
+/* A launch reaches only a connected device. */
+int CaptureNetService_Launch(void) { say("CaptureNetService_Launch"); return connected[CAPTURENET]; }
 int GripperService_Grab(void) { say("GripperService_Grab"); return 1; }
 int GripperService_Release(void) { say("GripperService_Release"); return 1; }
 

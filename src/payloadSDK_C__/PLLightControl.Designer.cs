@@ -17,6 +17,11 @@ namespace payloadSDK_C__
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The SDK no longer calls back into a disposed panel.
+                PLLightService_RegisterCallback(null);
+            }
             base.Dispose(disposing);
         }
 

@@ -127,11 +127,16 @@ namespace payloadSDK_C__
                     else if (!isConnecting)
                     {
                         isConnecting = true;
-                        connectState_Light.Invoke(new Action(() =>
+                        // Before the window exists there is no label to turn red; the reconnect
+                        // starts all the same.
+                        if (connectState_Light.IsHandleCreated)
                         {
-                            connectState_Light.Text = resManager.GetString("unconnected");
-                            connectState_Light.ForeColor = Color.Red;
-                        }));
+                            connectState_Light.Invoke(new Action(() =>
+                            {
+                                connectState_Light.Text = resManager.GetString("unconnected");
+                                connectState_Light.ForeColor = Color.Red;
+                            }));
+                        }
                         // isConnecting is set before this five-second wait, so timer ticks that
                         // fire during the wait skip this branch and do not start a second
                         // reconnect loop.

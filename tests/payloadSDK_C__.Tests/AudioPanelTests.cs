@@ -165,7 +165,9 @@ namespace payloadSDK_C__.Tests
             Ui.Scroll(panel, "trackBar_lightPitch", 5);
             Ui.Click(panel, "button_turnOffLight");
             Ui.Click(panel, "button_turnOffFlash");
-            Assert.Equal(new[] { "OpenLight 1", "SharpFlash 1", "SharpFlash 0", "LuminanceChange 10", "ControlServo 5", "OpenLight 0", "OpenLight 0" }, Sent(mark, "FourInOne"));
+            Ui.Click(panel, "button_turnOnFlash");
+            Ui.Click(panel, "button_turnOffFlash");
+            Assert.Equal(new[] { "OpenLight 1", "SharpFlash 1", "SharpFlash 0", "LuminanceChange 10", "ControlServo 5", "OpenLight 0", "OpenLight 0", "SharpFlash 1", "SharpFlash 0" }, Sent(mark, "FourInOne"));
         }
 
         [Fact]

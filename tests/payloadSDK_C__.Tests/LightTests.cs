@@ -22,8 +22,10 @@ namespace payloadSDK_C__.Tests
             Ui.Click(panel, "button_turnOnFlash");
             Ui.Click(panel, "button_turnOffFlash");
             Ui.Click(panel, "button_turnOffLight");
+            Ui.Click(panel, "button_turnOnFlash");
+            Ui.Click(panel, "button_turnOffFlash");
             string[] sent = SdkLog.Since(mark).Where(l => !l.Contains("IsConnected") && !l.Contains("FetchTemperature")).ToArray();
-            Assert.Equal(new[] { "LightService_OpenLight 0", "LightService_OpenLight 1", "LightService_LuminanceChange 80", "LightService_SharpFlash 1", "LightService_SharpFlash 0", "LightService_OpenLight 0" }.Select(l => "[payloadSDK] " + l), sent);
+            Assert.Equal(new[] { "LightService_OpenLight 0", "LightService_OpenLight 1", "LightService_LuminanceChange 80", "LightService_SharpFlash 1", "LightService_SharpFlash 0", "LightService_OpenLight 0", "LightService_SharpFlash 1", "LightService_SharpFlash 0" }.Select(l => "[payloadSDK] " + l), sent);
             Ui.WaitText(panel, "label_lampHeadTemperature", "25°C", 5000);
             Ui.Click(panel, "button_turnOnLight");
             Ui.WaitText(panel, "label_lampHeadTemperature", "62°C", 5000);
@@ -164,6 +166,15 @@ namespace payloadSDK_C__.Tests
             Ui.WaitUntil(() => Ui.Text(panel, "currentLineLength") != stopped, "rising", 5000);
             Ui.Click(panel, "mBtnStop");
             Assert.Equal(new[] { "1 25", "1 20", "1 15", "1 20" }.Select(v => "[payloadSDK] SlowDescentDeviceService_actionControl " + v), SdkLog.Since(mark).Where(l => l.Contains("actionControl")));
+            // A negative speed counts as 0 in either direction.
+            mark = SdkLog.Mark();
+            foreach (string button in new[] { "mBtnRise", "mBtnDecline" })
+            {
+                Ui.SetText(panel, "mSpeedEditText", "-5");
+                Ui.Click(panel, button);
+                Assert.Equal("0", Ui.Text(panel, "mSpeedEditText"));
+            }
+            Assert.Equal(new[] { "1 20", "1 20" }.Select(v => "[payloadSDK] SlowDescentDeviceService_actionControl " + v), SdkLog.Since(mark).Where(l => l.Contains("actionControl")));
             Ui.SetText(panel, "mSpeedEditText", "abc");
             Assert.Equal("请输入数字", Ui.Click(panel, "mBtnRise"));
             Assert.Equal("请输入数字", Ui.Click(panel, "mBtnDecline"));

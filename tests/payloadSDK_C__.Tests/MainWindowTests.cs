@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using payloadSDK_C__.control;
 using payloadSDK_C__.util;
@@ -60,7 +62,7 @@ namespace payloadSDK_C__.Tests
                 Assert.Equal("Settings", Ui.Run(() => Ui.FindItem(Ui.Main.MainMenuStrip.Items, "toolStripMenuItem_Setting").Text));
                 Assert.Equal("Grab", Ui.Text(panel, "button_grap"));
                 Ui.WaitText(panel, "connectState", "Connected");
-                var other = Ui.Open("toolStripMenuItem_CaptureNet");
+                var other = Ui.Open("toolStripMenuItem_Extinguisher");
                 Ui.WaitText(other, "checkBox_safetySwitch", "Safety switch", 5000);
             }
             finally
@@ -127,6 +129,7 @@ namespace payloadSDK_C__.Tests
                 var panel = Ui.Open("toolStripMenuItem_Setting");
                 Assert.Equal("127.0.0.3", Ui.Text(panel, "textBox_ip_Megaphone"));
                 Assert.Equal("192.168.144.24", Ui.Text(panel, "textBox_ip_Light"));
+                Assert.Equal("192.168.144.28", Ui.Text(panel, "textBox_ip_Thrower"));
                 Ui.SetText(panel, "textBox_ip_Light", " 127.0.0.9 ");
                 MainForm window = Ui.Main;
                 Ui.Click(panel, "button_save");
@@ -170,6 +173,22 @@ namespace payloadSDK_C__.Tests
             Ui.WaitUntil(() => Ui.Text(panel, "connectState_Megaphone") == "未连接", "red", 5000);
             SdkLog.WaitFor(mark, "MegaphoneService_Connection megaphone_ip=");
             Ui.WaitConnected(panel, "connectState_Megaphone");
+        }
+
+        [Fact]
+        public void Panels_built_before_their_window_take_reports_and_reconnect()
+        {
+            Ui.WaitConnected(Ui.Open("toolStripMenuItem_Resqme"));
+            Ui.WaitConnected(Ui.Open("toolStripMenuItem_SlowDescentDevice"));
+            Sdk.WaterBranchService_DisConnected();
+            // Built as the menu builds them, but not yet shown: the devices' reports and the
+            // first ticks come before the window handles exist.
+            var early = Ui.Run(() => new MyUserControl[] { new ResqmeControl(), new SlowDescentDeviceControl(), new WaterBranchControl() });
+            Thread.Sleep(2500);
+            MethodInfo show = typeof(MainForm).GetMethod("showControl", BindingFlags.Instance | BindingFlags.NonPublic);
+            Ui.Run(() => show.Invoke(Ui.Main, new object[] { early[2] }));
+            Ui.WaitConnected(early[2]);
+            Ui.Run(() => { early[0].Dispose(); early[1].Dispose(); });
         }
 
         [Fact]

@@ -13,13 +13,15 @@ namespace payloadSDK_C__.Tests
         [Fact]
         public void CaptureNet_launches_only_with_the_safety_switch()
         {
+            // No other test opens the capture net, so its link comes up only some 7 s from here.
             var panel = Ui.Open("toolStripMenuItem_CaptureNet");
-            Ui.WaitConnected(panel);
             long mark = SdkLog.Mark();
             Assert.Equal("请先打开安全开关", Ui.Click(panel, "button_launch"));
             Ui.Check(panel, "checkBox_safetySwitch", true);
+            Assert.Equal("发射命令未执行", Ui.Click(panel, "button_launch"));
+            Ui.WaitConnected(panel);
             Assert.Equal("发射命令已执行", Ui.Click(panel, "button_launch"));
-            Assert.Single(SdkLog.Since(mark), l => l == "[payloadSDK] CaptureNetService_Launch");
+            Assert.Equal(2, SdkLog.Since(mark).Count(l => l == "[payloadSDK] CaptureNetService_Launch"));
         }
 
         [Fact]
@@ -63,7 +65,9 @@ namespace payloadSDK_C__.Tests
             Assert.False(SdkLog.Has(mark, "ExtinguisherService_Operate 1"));
             Ui.Check(panel, "checkBox_safetySwitch", true);
             Ui.Click(panel, "button_open");
+            Assert.Equal("正在打开", Ui.Text(panel, "button_open"));
             Assert.True(SdkLog.Has(mark, "ExtinguisherService_Operate 1"));
+            Ui.WaitText(panel, "button_open", "打开", 3000);
             Ui.WaitText(panel, "label_extinguisher_state", "已打开");
             Assert.False(Ui.Run(() => Ui.Get<Button>(panel, "button_open").Enabled));
         }
@@ -91,7 +95,7 @@ namespace payloadSDK_C__.Tests
         }
 
         [Fact]
-        public void WaterBranch_left_within_3_s_of_a_release_unlocks_its_button_and_the_program_runs_on()
+        public void WaterBranch_left_or_closed_within_3_s_of_a_release_unlocks_its_button_and_the_program_runs_on()
         {
             var panel = Ui.Open("toolStripMenuItem_WaterBranch");
             Ui.WaitConnected(panel);
@@ -103,6 +107,12 @@ namespace payloadSDK_C__.Tests
             Thread.Sleep(3500);
             Assert.Same(window, Ui.Main);
             Assert.Equal("释放水带", Ui.Run(() => button.Text));
+            panel = Ui.Open("toolStripMenuItem_WaterBranch");
+            Ui.Check(panel, "checkBox_safetySwitch", true);
+            Ui.Click(panel, "button_detach");
+            Ui.Run(() => window.Close());
+            Thread.Sleep(3500);
+            Assert.NotSame(window, Ui.Main);
         }
 
         [Fact]
@@ -123,6 +133,9 @@ namespace payloadSDK_C__.Tests
             Ui.Click(panel, "button_launch_all");
             Assert.True(SdkLog.Has(mark, "ResqmeService_Launch 3"));
             Ui.WaitText(panel, "label_state_2", "空");
+            // Rounds loaded again make launch-all usable again.
+            ReportTests.Silenced(panel, Sdk.ResqmeService_RegisterCallback, () => ReportTests.Report(panel, new byte[] { 0xA5, 0x5A, 2, 0x00, 0x00 }));
+            Assert.True(Ui.Run(() => Ui.Get<Button>(panel, "button_launch_all").Enabled));
             Ui.Check(panel, "checkBox_safetySwitch", false);
             Assert.True(SdkLog.Has(mark, "ResqmeService_SafetySwitch 0"));
             Ui.WaitText(panel, "label_state_1", "未检测");

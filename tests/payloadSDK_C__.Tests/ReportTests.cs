@@ -17,7 +17,7 @@ namespace payloadSDK_C__.Tests
         /// <summary>
         /// Runs the steps while the stand-in's own reports to the panel are held back.
         /// </summary>
-        private static void Silenced(Control panel, Action<IntPtr> register, Action steps)
+        internal static void Silenced(Control panel, Action<IntPtr> register, Action steps)
         {
             register(IntPtr.Zero);
             try
@@ -30,7 +30,7 @@ namespace payloadSDK_C__.Tests
             }
         }
 
-        private static void Report(Control panel, params object[] arguments)
+        internal static void Report(Control panel, params object[] arguments)
         {
             var callback = (Delegate)Ui.Field(panel, "_callback");
             var thread = new Thread(() => callback.DynamicInvoke(arguments));
@@ -38,7 +38,7 @@ namespace payloadSDK_C__.Tests
             thread.Join();
         }
 
-        private static void Report(Control panel, byte[] data)
+        internal static void Report(Control panel, byte[] data)
         {
             GCHandle handle = GCHandle.Alloc(data, GCHandleType.Pinned);
             try

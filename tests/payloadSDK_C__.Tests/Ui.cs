@@ -360,6 +360,9 @@ namespace payloadSDK_C__.Tests
         public static extern bool MegaphoneService_Reboot();
 
         [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        public static extern bool WaterBranchService_DisConnected();
+
+        [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
         public static extern void ExtinguisherService_RegisterCallback(IntPtr callback);
 
         [System.Runtime.InteropServices.DllImport("payloadSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
