@@ -183,8 +183,12 @@ namespace payloadSDK_C__.Tests
             Sdk.WaterBranchService_DisConnected();
             // Built as the menu builds them, but not yet shown: the devices' reports and the
             // first ticks come before the window handles exist.
-            var early = Ui.Run(() => new MyUserControl[] { new ResqmeControl(), new SlowDescentDeviceControl(), new WaterBranchControl() });
-            Thread.Sleep(2500);
+            MyUserControl[] early = null;
+            Assert.Empty(Ui.Uncaught(() =>
+            {
+                early = Ui.Run(() => new MyUserControl[] { new ResqmeControl(), new SlowDescentDeviceControl(), new WaterBranchControl() });
+                Thread.Sleep(2500);
+            }));
             MethodInfo show = typeof(MainForm).GetMethod("showControl", BindingFlags.Instance | BindingFlags.NonPublic);
             Ui.Run(() => show.Invoke(Ui.Main, new object[] { early[2] }));
             Ui.WaitConnected(early[2]);

@@ -110,8 +110,11 @@ namespace payloadSDK_C__.Tests
             panel = Ui.Open("toolStripMenuItem_WaterBranch");
             Ui.Check(panel, "checkBox_safetySwitch", true);
             Ui.Click(panel, "button_detach");
-            Ui.Run(() => window.Close());
-            Thread.Sleep(3500);
+            Assert.Empty(Ui.Uncaught(() =>
+            {
+                Ui.Run(() => window.Close());
+                Thread.Sleep(3500);
+            }));
             Assert.NotSame(window, Ui.Main);
         }
 

@@ -308,6 +308,26 @@ namespace payloadSDK_C__.Tests
             WaitUntil(() => Run(() => Get<Control>(panel, label).Text == "已连接" && Get<Control>(panel, label).ForeColor == Color.Green), "connected");
         }
 
+        /// <summary>
+        /// Runs the steps and returns the exceptions that nothing caught meanwhile, on any thread:
+        /// the test host runs on after them, where the program would end.
+        /// </summary>
+        public static object[] Uncaught(Action steps)
+        {
+            var uncaught = new System.Collections.Concurrent.ConcurrentQueue<object>();
+            UnhandledExceptionEventHandler handler = (s, e) => uncaught.Enqueue(e.ExceptionObject);
+            AppDomain.CurrentDomain.UnhandledException += handler;
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.UnhandledException -= handler;
+            }
+            return uncaught.ToArray();
+        }
+
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
