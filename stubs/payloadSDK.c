@@ -164,13 +164,12 @@ static int temperature_report(int which, unsigned char *out)
     return n + 6;
 }
 
-/* Answers requests, and every second sends the reports of the connected devices. */
-static void *device_thread(void *arg)
+/* One round of the device thread: answers requests, and every tenth round sends the reports of
+   the connected devices. */
+static void *device_round(void *arg)
 {
-    (void)arg;
-    int round = 0;
-    for (;; round++) {
-        sleep_ms(100);
+    int round = *(int *)arg;
+    {
         unsigned char emitter[9], resqme[5], slow[11], mega[160], four[160];
         int mega_len = 0, four_len = 0, ext_state = 0, gun_state = 0, gun_location = 0, lamp = 0, drive = 0;
         int send_emitter, send_ext, send_branch, send_gun, send_light, second = round % 10 == 0;
@@ -229,6 +228,20 @@ static void *device_thread(void *arg)
             if (connected[MEGAPHONE] && m_cb) m_cb(mega, mega_len);
             if (connected[FOURINONE] && f_cb) f_cb(four, four_len);
         }
+    }
+    return NULL;
+}
+
+/* Runs a round every 100 ms, each on a thread that ends with it: Mono keeps a thread that called
+   into the program as one of its own and waits for it when the program exits. */
+static void *device_thread(void *arg)
+{
+    (void)arg;
+    for (int round = 0;; round++) {
+        sleep_ms(100);
+        pthread_t t;
+        pthread_create(&t, NULL, device_round, &round);
+        pthread_join(t, NULL);
     }
     return NULL;
 }
