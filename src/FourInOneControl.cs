@@ -331,6 +331,11 @@ namespace payloadSDK_C__.control
             {
                 //等待0.5秒
                 Thread.Sleep(500);
+                // A window closed meanwhile has no slider left to check.
+                if (!thisControl.IsHandleCreated)
+                {
+                    return;
+                }
                 thisControl.Invoke(new Action(() =>
                 {
                     // A value above the device's reported limit is rolled back to the last

@@ -366,6 +366,11 @@ namespace payloadSDK_C__.control
             Thread t = new Thread(() =>
             {
                 Thread.Sleep(500);
+                // A window closed meanwhile has no slider left to check.
+                if (!thisControl.IsHandleCreated)
+                {
+                    return;
+                }
                 thisControl.Invoke(new Action(() =>
                 {
                     // 如果当前温度异常，则设置一些音量弹窗提示
