@@ -56,7 +56,7 @@ namespace payloadSDK_C__.control
         /// </summary>
         TemperatureCallback _temperatureCallback;
         /// <summary>
-        /// Tracks only this control's on/off presses and starts false.
+        /// Set by this control's lamp-on and flash-on, cleared by its lamp-off; starts false.
         /// </summary>
         bool lightIsOpen;
         public LightControl()
