@@ -87,15 +87,15 @@ namespace payloadSDK_C__.control
                 this.connectState.Text = resManager.GetString("connected");
                 this.connectState.ForeColor = Color.Green;
             }
-            System.Timers.Timer auModeTimer = new System.Timers.Timer();
-            auModeTimer.Interval = 2000;
-            auModeTimer.AutoReset = true;
-            auModeTimer.Enabled = true;
-            auModeTimer.Elapsed += new System.Timers.ElapsedEventHandler((object sender, System.Timers.ElapsedEventArgs e) =>
+            System.Timers.Timer timer = new System.Timers.Timer();
+            timer.Interval = 2000;
+            timer.AutoReset = true;
+            timer.Enabled = true;
+            timer.Elapsed += new System.Timers.ElapsedEventHandler((object sender, System.Timers.ElapsedEventArgs e) =>
             {
                 if (isCleaning)
                 {
-                    auModeTimer.Close();
+                    timer.Close();
                     return;
                 }
                 // Pool threads do not carry the UI culture; it is set from UserLanguage and the
@@ -140,7 +140,7 @@ namespace payloadSDK_C__.control
                     System.Threading.Thread.Sleep(5000);
 
                     //连接
-                    Thread conectThread = new Thread(new ThreadStart(() =>
+                    Thread connectThread = new Thread(new ThreadStart(() =>
                     {
                         // Retries once a second until connected or until clean() is called.
                         while (!(isCleaning || CaptureNetService_IsConnected()))
@@ -150,10 +150,10 @@ namespace payloadSDK_C__.control
                         }
                         isConnecting = false;
                     }));
-                    conectThread.Start();
+                    connectThread.Start();
                 }
             });
-            auModeTimer.Start();
+            timer.Start();
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace payloadSDK_C__.control
                         // This tick's thread waits 5 s before the retries start, while other ticks
                         // keep firing.
                         Thread.Sleep(5000);
-                        Thread getConnectState = new Thread(() =>
+                        Thread connectThread = new Thread(() =>
                         {
                             // Retries once a second until the link is up or cleaning starts, then
                             // clears isConnecting so a later drop starts a new loop.
@@ -103,7 +103,7 @@ namespace payloadSDK_C__.control
                             }
                             isConnecting = false;
                         });
-                        getConnectState.Start();
+                        connectThread.Start();
                     }
                 }
             };

@@ -121,7 +121,7 @@ namespace payloadSDK_C__
             this.comboBox_frequency.Name = "comboBox_frequency";
             this.comboBox_frequency.Size = new System.Drawing.Size(75, 20);
             this.comboBox_frequency.TabIndex = 7;
-            this.comboBox_frequency.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBox_frequency.SelectedIndexChanged += new System.EventHandler(this.comboBox_frequency_SelectedIndexChanged);
             // 
             // label_frequency
             // 

@@ -141,7 +141,7 @@ namespace payloadSDK_C__
                         // fire during the wait skip this branch and do not start a second
                         // reconnect loop.
                         Thread.Sleep(5000);
-                        Thread t_t = new Thread(() =>
+                        Thread connectThread = new Thread(() =>
                         {
                             // Retries once per second until the link is up or clean() is called.
                             // Clearing isConnecting afterwards lets a later drop start a new loop.
@@ -152,7 +152,7 @@ namespace payloadSDK_C__
                             }
                             isConnecting = false;
                         });
-                        t_t.Start();
+                        connectThread.Start();
                     }
                 }
             };
@@ -192,7 +192,7 @@ namespace payloadSDK_C__
         /// <summary>
         /// Items not listed here send nothing.
         /// </summary>
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_frequency_SelectedIndexChanged(object sender, EventArgs e)
         {
             switch (comboBox_frequency.SelectedItem as string)
             {

@@ -182,7 +182,7 @@ namespace payloadSDK_C__.control
                         // branch.
                         isConnecting = true;
                         Thread.Sleep(5000);//有时候尚未断开连接，会连接失败，所以加个延时
-                        Thread accept = new Thread(new ThreadStart(() =>
+                        Thread connectThread = new Thread(new ThreadStart(() =>
                         {
                             // Tries once a second until connected or cleaned up. Refreshing
                             // updateTime on each try keeps the timeouts from firing during the
@@ -197,7 +197,7 @@ namespace payloadSDK_C__.control
                             // The timeout window starts again from the moment the link is up.
                             updateTime = DateTime.Now;
                         }));
-                        accept.Start();
+                        connectThread.Start();
                     }
                 }
             });

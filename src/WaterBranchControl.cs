@@ -104,15 +104,15 @@ namespace payloadSDK_C__.control
         {
             // Ticks every 1000 ms on thread-pool threads, so every label change goes through
             // Invoke.
-            System.Timers.Timer auModeTimer = new System.Timers.Timer();
-            auModeTimer.Interval = 1000;
-            auModeTimer.AutoReset = true;
-            auModeTimer.Enabled = true;
-            auModeTimer.Elapsed += new System.Timers.ElapsedEventHandler((object sender, System.Timers.ElapsedEventArgs e) =>
+            System.Timers.Timer timer = new System.Timers.Timer();
+            timer.Interval = 1000;
+            timer.AutoReset = true;
+            timer.Enabled = true;
+            timer.Elapsed += new System.Timers.ElapsedEventHandler((object sender, System.Timers.ElapsedEventArgs e) =>
             {
                 if (isCleaning)
                 {
-                    auModeTimer.Close();
+                    timer.Close();
                     return;
                 }
                 // Pool threads do not carry the UI culture, so each tick sets it from UserLanguage
@@ -176,7 +176,7 @@ namespace payloadSDK_C__.control
                     Thread.Sleep(5000);
 
                     //连接
-                    Thread conectThread = new Thread(new ThreadStart(() =>
+                    Thread connectThread = new Thread(new ThreadStart(() =>
                     {
                         while (!(isCleaning|| WaterBranchService_IsConnected()))
                         {
@@ -191,10 +191,10 @@ namespace payloadSDK_C__.control
                         // outage.
                         updateTime = DateTime.Now;
                     }));
-                    conectThread.Start();
+                    connectThread.Start();
                 }
             });
-            auModeTimer.Start();
+            timer.Start();
         }
 
         /// <summary>
