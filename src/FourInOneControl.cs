@@ -626,7 +626,7 @@ namespace payloadSDK_C__.control
         }
 
         //刷新文件列表
-        void realoadFileList()
+        void reloadFileList()
         {
             //获取文件列表
             IntPtr strPtr = FourInOneService_GetFileList();
@@ -705,7 +705,7 @@ namespace payloadSDK_C__.control
 
         private void button_refreshList_Click(object sender, EventArgs e)
         {
-            realoadFileList();
+            reloadFileList();
         }
 
         private void button_deleteFile_Click(object sender, EventArgs e)
@@ -719,7 +719,7 @@ namespace payloadSDK_C__.control
             string fileName = checkedListBox_fileList.SelectedItem.ToString();
             Console.WriteLine("要删除的文件: " + fileName);
             FourInOneService_DelFile(fileName);
-            realoadFileList(); //刷新文件列表
+            reloadFileList(); //刷新文件列表
         }
 
         private void button_uploadFile_Click(object sender, EventArgs e)
@@ -741,7 +741,7 @@ namespace payloadSDK_C__.control
                 }
                 //进行文件上传
                 FourInOneService_UploadFile(uploadFilePath);
-                realoadFileList(); //刷新文件列表
+                reloadFileList(); //刷新文件列表
             }
         }
 
@@ -814,7 +814,7 @@ namespace payloadSDK_C__.control
                 isStartRecording = true;
             }
             waveOut.Play();
-            realoadFileList();
+            reloadFileList();
         }
     }
 }

@@ -475,10 +475,10 @@ namespace payloadSDK_C__.control
 
         private void button_refreshList_Click(object sender, EventArgs e)
         {
-            realoadFileList();
+            reloadFileList();
         }
 
-        private void realoadFileList()
+        private void reloadFileList()
         {
             IntPtr dataPtr =  MegaphoneService_GetFileList();
             // 计算字符串长度（逐字节读取直到遇到 \0）
@@ -557,25 +557,25 @@ namespace payloadSDK_C__.control
             // This import marshals the name as a UTF-16 string, while PlayAudio takes UTF-8 bytes.
             MegaphoneService_DelFile(selectedString);
             // The list is reloaded so a deleted name no longer appears.
-            realoadFileList();
+            reloadFileList();
         }
 
         private void button_uploadFile_Click(object sender, EventArgs e)
         {
-            OpenFileDialog folderBrowserDialog1 = new OpenFileDialog();
-            folderBrowserDialog1.Multiselect = false;
-            folderBrowserDialog1.Title = resManager.GetString("please_select_a_file");
-            folderBrowserDialog1.Filter = resManager.GetString("audio_files") + "(*.mp3,*.wav,*.flac,*.aac,*.m4a)|*.mp3;*.wav;*.flac;*.aac;*.m4a";
-            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Multiselect = false;
+            fileDialog.Title = resManager.GetString("please_select_a_file");
+            fileDialog.Filter = resManager.GetString("audio_files") + "(*.mp3,*.wav,*.flac,*.aac,*.m4a)|*.mp3;*.wav;*.flac;*.aac;*.m4a";
+            if (fileDialog.ShowDialog() == DialogResult.OK)
             {
-                string physicalPath = folderBrowserDialog1.FileName;
+                string physicalPath = fileDialog.FileName;
                 Console.WriteLine("当前选中文件：" + physicalPath);
                 if (physicalPath == "")
                 {
                     return;
                 }
                 MegaphoneService_UploadFile(physicalPath);
-                realoadFileList();
+                reloadFileList();
             }
         }
 
@@ -635,7 +635,7 @@ namespace payloadSDK_C__.control
                 this.isStartRecording = true;
             }
 
-            realoadFileList();
+            reloadFileList();
         }
 
         protected override void Dispose(bool disposing)
