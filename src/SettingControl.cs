@@ -60,44 +60,44 @@ namespace payloadSDK_C__.control
         /// </summary>
         private void button_save_Click(object sender, EventArgs e)
         {
-            string megaphone_ip = textBox_ip_Megaphone.Text.ToString().Trim();
+            string megaphone_ip = textBox_ip_Megaphone.Text.Trim();
             iniFile.WriteValue("device", "megaphone_ip", megaphone_ip);
-            string light_ip = textBox_ip_Light.Text.ToString().Trim();
+            string light_ip = textBox_ip_Light.Text.Trim();
             iniFile.WriteValue("device", "light_ip", light_ip);
 
-            string captureNet_ip = textBox_ip_CaptureNet.Text.ToString().Trim();
+            string captureNet_ip = textBox_ip_CaptureNet.Text.Trim();
             iniFile.WriteValue("device", "captureNet_ip", captureNet_ip);
-            string emitter_ip = textBox_ip_Emitter.Text.ToString().Trim();
+            string emitter_ip = textBox_ip_Emitter.Text.Trim();
             iniFile.WriteValue("device", "emitter_ip", emitter_ip);
 
-            string fourInOne_ip = textBox_ip_FourInOne.Text.ToString().Trim();
+            string fourInOne_ip = textBox_ip_FourInOne.Text.Trim();
             iniFile.WriteValue("device", "fourInOne_ip", fourInOne_ip);
 
-            string thrower_ip = textBox_ip_Thrower.Text.ToString().Trim();
+            string thrower_ip = textBox_ip_Thrower.Text.Trim();
             iniFile.WriteValue("device", "thrower_ip", thrower_ip);
 
-            string slowDescentDevice_ip = textBox_ip_SlowDescentDevice.Text.ToString().Trim();
+            string slowDescentDevice_ip = textBox_ip_SlowDescentDevice.Text.Trim();
             iniFile.WriteValue("device", "slowDescentDevice_ip", slowDescentDevice_ip);
 
-            string gripper_ip = textBox_ip_Gripper.Text.ToString().Trim();
+            string gripper_ip = textBox_ip_Gripper.Text.Trim();
             iniFile.WriteValue("device", "gripper_ip", gripper_ip);
 
-            string resqme_ip = textBox_ip_Resqme.Text.ToString().Trim();
+            string resqme_ip = textBox_ip_Resqme.Text.Trim();
             iniFile.WriteValue("device", "resqme_ip", resqme_ip);
 
-            string extinguisher_ip = textBox_ip_Extinguisher.Text.ToString().Trim();
+            string extinguisher_ip = textBox_ip_Extinguisher.Text.Trim();
             iniFile.WriteValue("device", "extinguisher_ip", extinguisher_ip);
 
-            string waterGun_ip = textBox_ip_WaterGun.Text.ToString().Trim();
+            string waterGun_ip = textBox_ip_WaterGun.Text.Trim();
             iniFile.WriteValue("device", "waterGun_ip", waterGun_ip);
 
-            string bucket_ip = textBox_ip_Bucket.Text.ToString().Trim();
+            string bucket_ip = textBox_ip_Bucket.Text.Trim();
             iniFile.WriteValue("device", "bucket_ip", bucket_ip);
 
-            string waterBranch_ip = textBox_ip_WaterBranch.Text.ToString().Trim();
+            string waterBranch_ip = textBox_ip_WaterBranch.Text.Trim();
             iniFile.WriteValue("device", "waterBranch_ip", waterBranch_ip);
 
-            string plLight_ip = textBox_ip_PLLight.Text.ToString().Trim();
+            string plLight_ip = textBox_ip_PLLight.Text.Trim();
             iniFile.WriteValue("device", "plLight_ip", plLight_ip);
 
             // All writes finish before the restart, so the new process starts with the saved

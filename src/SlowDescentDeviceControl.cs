@@ -206,7 +206,7 @@ namespace payloadSDK_C__.control
                 connectState.ForeColor = Color.Green;
 
                 byte isUpEnable = dataBuf[3];
-                byte dowmLimit = dataBuf[4];
+                byte downLimit = dataBuf[4];
                 byte upLimit = dataBuf[5];
                 // Bytes 6 and 7 form a big-endian count in tenths of a metre, so 0x01 0x2C gives
                 // 300, shown as "30m", and 0x00 0x7D gives 125, shown as "12.5m". A zero count
@@ -255,9 +255,9 @@ namespace payloadSDK_C__.control
         {
             if (safetySwitch_slowDescent.Checked && safetySwitch_slowDescent.Enabled)
             {
-                string mLengthEditText_str = this.mSpeedEditText.Text.ToString();
+                string mSpeedEditText_str = this.mSpeedEditText.Text;
                 int data_int = 0;
-                if (mLengthEditText_str != "" && !int.TryParse(mLengthEditText_str, out data_int))
+                if (mSpeedEditText_str != "" && !int.TryParse(mSpeedEditText_str, out data_int))
                 {
                     MessageBox.Show(resManager.GetString("need_number"));
                     return;
@@ -288,10 +288,10 @@ namespace payloadSDK_C__.control
         {
             if (safetySwitch_slowDescent.Checked && safetySwitch_slowDescent.Enabled)
             {
-                string mLengthEditText_str = this.mSpeedEditText.Text.ToString();
-                Console.WriteLine("缓降器，下降速度" + mLengthEditText_str);
+                string mSpeedEditText_str = this.mSpeedEditText.Text;
+                Console.WriteLine("缓降器，下降速度" + mSpeedEditText_str);
                 int data_int = 0;
-                if (mLengthEditText_str != "" && !int.TryParse(mLengthEditText_str, out data_int))
+                if (mSpeedEditText_str != "" && !int.TryParse(mSpeedEditText_str, out data_int))
                 {
                     MessageBox.Show(resManager.GetString("need_number"));
                     return;
@@ -364,7 +364,7 @@ namespace payloadSDK_C__.control
         {
             if (safetySwitch_slowDescent.Checked && safetySwitch_slowDescent.Enabled)
             {
-                string mLengthEditText_str = this.mLengthEditText.Text.ToString();
+                string mLengthEditText_str = this.mLengthEditText.Text;
                 Console.WriteLine("缓降器，长度" + mLengthEditText_str);
 
 
