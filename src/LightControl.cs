@@ -31,7 +31,7 @@ namespace payloadSDK_C__.control
         [DllImport("payloadSDK.dll", CallingConvention = CallingConvention.Cdecl)]
         static extern bool LightService_LuminanceChange(int lum);
         [DllImport("payloadSDK.dll", CallingConvention = CallingConvention.Cdecl)]
-        static extern void LightService_GimbalControl(int picth, int roll, int yaw);
+        static extern void LightService_GimbalControl(int pitch, int roll, int yaw);
 
         /// <summary>
         /// Gimbal values run from 0 to pitchMax and from 0 to yawMax. Centre is pitch 9000 and yaw
@@ -106,7 +106,7 @@ namespace payloadSDK_C__.control
                 {
                     this.connectState_Light.Invoke(new Action(() =>
                     {
-                        this.connectState_Light.Text = resManager.GetString("connected"); ;
+                        this.connectState_Light.Text = resManager.GetString("connected");
                         this.connectState_Light.ForeColor = Color.Green;
                     }));
                     // While linked, each 2 s tick requests temperatures. The values arrive later
