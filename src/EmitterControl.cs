@@ -125,7 +125,7 @@ namespace payloadSDK_C__.control
                     // Waits 5 s on this pool thread before retrying. Other ticks keep firing
                     // meanwhile but see isConnecting set.
                     Thread.Sleep(5000);
-                    Thread mythread = new Thread(new ThreadStart(() =>
+                    Thread connectThread = new Thread(new ThreadStart(() =>
                     {
                         // Retries once a second until the link is up or the control is cleaned.
                         // Clearing isConnecting afterwards lets a later drop start a new loop.
@@ -137,7 +137,7 @@ namespace payloadSDK_C__.control
                         isConnecting = false;
                         return;
                     }));
-                    mythread.Start();
+                    connectThread.Start();
                 }
             };
             timer.Start();

@@ -111,7 +111,7 @@ namespace payloadSDK_C__.control
                         }));
                     }
                     Thread.Sleep(5000);
-                    Thread mythread = new Thread(new ThreadStart(() =>
+                    Thread connectThread = new Thread(new ThreadStart(() =>
                     {
                         while (!isCleaning && !ExtinguisherService_IsConnected())
                         {
@@ -126,7 +126,7 @@ namespace payloadSDK_C__.control
                         updateTime = DateTime.Now;
                         return;
                     }));
-                    mythread.Start();
+                    connectThread.Start();
                 }
             };
             timer.Start();

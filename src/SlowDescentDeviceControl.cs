@@ -151,7 +151,7 @@ namespace payloadSDK_C__.control
                             // the 5 s wait do not start a second reconnect thread. The sleep
                             // blocks the timer's pool thread.
                             Thread.Sleep(5000);
-                            Thread t = new Thread(() =>
+                            Thread connectThread = new Thread(() =>
                             {
                                 while (!isCleaning && !SlowDescentDeviceService_IsConnected())
                                 {
@@ -166,7 +166,7 @@ namespace payloadSDK_C__.control
                                 updateTime = DateTime.Now;
 
                             });
-                            t.Start();
+                            connectThread.Start();
                         }
                     }
                 }

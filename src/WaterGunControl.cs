@@ -183,7 +183,7 @@ namespace payloadSDK_C__.control
                         Thread.Sleep(5000);
 
                         // 创建线程进行重连操作
-                        Thread s = new Thread(() =>
+                        Thread connectThread = new Thread(() =>
                         {
                             // updateTime is refreshed on every attempt, so the staleness checks do
                             // not fire as soon as the link comes back.
@@ -203,7 +203,7 @@ namespace payloadSDK_C__.control
                             // 更新最新更新时间
                             updateTime = DateTime.Now;
                         });
-                        s.Start();
+                        connectThread.Start();
                     }
                 }
             };
