@@ -651,7 +651,7 @@ namespace payloadSDK_C__.control
                 // place. On success the list is cleared and filled again.
                 if (code != 0)
                 {
-                    Console.WriteLine((jsonObj["data"]).ToString());
+                    Console.WriteLine(jsonObj["data"].ToString());
                     return;
                 }
                 List<string> jsonStrList = jsonObj["data"]

@@ -200,7 +200,7 @@ namespace payloadSDK_C__.control
                         {
                             trackBar_volume.Value = volumeReal;
                         }
-                        temperature.Text = (temperatureValue) + ("℃");
+                        temperature.Text = temperatureValue + "℃";
                         // A limit below 100 is the device's sign that it is throttling volume for
                         // heat.
                         if (volumeLimit < 100)

@@ -219,7 +219,7 @@ namespace payloadSDK_C__.control
                 // The switch shows the state the device reports, and it becomes usable again only
                 // here. Every command handler checks Enabled, so commands are refused from the
                 // moment of a click until the next report arrives.
-                safetySwitch_slowDescent.Checked = isUpEnable == 0 ? false : true;
+                safetySwitch_slowDescent.Checked = isUpEnable != 0;
                 safetySwitch_slowDescent.Enabled = true;
                 if (currentLineByte > 0)
                 {
@@ -240,7 +240,7 @@ namespace payloadSDK_C__.control
                         break;
                 }
                 // A nonzero byte 10 shows the panel whose button releases the emergency state.
-                emergent_contrl.Visible = emergencyControl == 0 ? false : true;
+                emergent_contrl.Visible = emergencyControl != 0;
             }));
         }
 

@@ -62,8 +62,6 @@ namespace payloadSDK_C__.control
         /// </summary>
         DateTime updateTime = DateTime.Now;
 
-        int operate =1;
-
         /// <summary>
         /// 资源管理器，用于处理多语言资源
         /// </summary>
