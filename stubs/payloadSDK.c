@@ -169,65 +169,63 @@ static int temperature_report(int which, unsigned char *out)
 static void *device_round(void *arg)
 {
     int round = *(int *)arg;
-    {
-        unsigned char emitter[9], resqme[5], slow[11], mega[160], four[160];
-        int mega_len = 0, four_len = 0, ext_state = 0, gun_state = 0, gun_location = 0, lamp = 0, drive = 0;
-        int send_emitter, send_ext, send_branch, send_gun, send_light, second = round % 10 == 0;
-        data_cb e_cb, r_cb, s_cb, b_cb, m_cb, f_cb;
-        int_cb x_cb;
-        int2_cb l_cb, g_cb;
+    unsigned char emitter[9], resqme[5], slow[11], mega[160], four[160];
+    int mega_len = 0, four_len = 0, ext_state = 0, gun_state = 0, gun_location = 0, lamp = 0, drive = 0;
+    int send_emitter, send_ext, send_branch, send_gun, send_light, second = round % 10 == 0;
+    data_cb e_cb, r_cb, s_cb, b_cb, m_cb, f_cb;
+    int_cb x_cb;
+    int2_cb l_cb, g_cb;
 
-        pthread_mutex_lock(&lock);
-        send_emitter = emitter_status_due; emitter_status_due = 0;
-        send_ext = extinguisher_due; extinguisher_due = 0;
-        send_branch = waterbranch_due; waterbranch_due = 0;
-        send_gun = watergun_due; watergun_due = 0;
-        send_light = light_due; light_due = 0;
-        emitter[0] = 0xA5; emitter[1] = 0x5A; emitter[2] = 6;
-        for (int i = 0; i < 6; i++) emitter[3 + i] = (unsigned char)emitter_slots[i];
-        ext_state = extinguisher_state;
-        if (send_gun) {
-            gun_state = watergun_state;
-            gun_location = watergun_position == 0 ? 1 : watergun_position == 10 ? 2 : 3;
-            if (watergun_state == 3) watergun_state = 4;  /* switching ends with manual mode */
-        }
-        lamp = light_open ? 30 + light_luminance * 40 / 100 : 25;
-        drive = light_open ? 28 + light_luminance * 20 / 100 : 25;
-        if (second) {
-            resqme[0] = 0xA5; resqme[1] = 0x5A; resqme[2] = 2;
-            resqme[3] = (unsigned char)resqme_rounds[0]; resqme[4] = (unsigned char)resqme_rounds[1];
-            if (slow_enable && !slow_emergency && slow_speed)
-                slow_length = clamp(slow_length + slow_speed, 0, 300);
-            slow[0] = 0xA5; slow[1] = 0x5A; slow[2] = 8;
-            slow[3] = (unsigned char)slow_enable;
-            slow[4] = slow_length == 300; slow[5] = slow_length == 0;
-            slow[6] = (unsigned char)(slow_length >> 8); slow[7] = (unsigned char)(slow_length & 0xFF);
-            slow[8] = slow_length == 0 ? 1 : slow_length == 300 ? 2 : 0;
-            slow[9] = 0;
-            slow[10] = (unsigned char)slow_emergency;
-            mega_len = temperature_report(0, mega);
-            four_len = temperature_report(1, four);
-        }
-        e_cb = emitter_cb; r_cb = resqme_cb; s_cb = slow_cb; b_cb = waterbranch_cb;
-        m_cb = megaphone_cb; f_cb = fourinone_other_cb; x_cb = extinguisher_cb;
-        l_cb = light_cb; g_cb = watergun_cb;
-        pthread_mutex_unlock(&lock);
+    pthread_mutex_lock(&lock);
+    send_emitter = emitter_status_due; emitter_status_due = 0;
+    send_ext = extinguisher_due; extinguisher_due = 0;
+    send_branch = waterbranch_due; waterbranch_due = 0;
+    send_gun = watergun_due; watergun_due = 0;
+    send_light = light_due; light_due = 0;
+    emitter[0] = 0xA5; emitter[1] = 0x5A; emitter[2] = 6;
+    for (int i = 0; i < 6; i++) emitter[3 + i] = (unsigned char)emitter_slots[i];
+    ext_state = extinguisher_state;
+    if (send_gun) {
+        gun_state = watergun_state;
+        gun_location = watergun_position == 0 ? 1 : watergun_position == 10 ? 2 : 3;
+        if (watergun_state == 3) watergun_state = 4;  /* switching ends with manual mode */
+    }
+    lamp = light_open ? 30 + light_luminance * 40 / 100 : 25;
+    drive = light_open ? 28 + light_luminance * 20 / 100 : 25;
+    if (second) {
+        resqme[0] = 0xA5; resqme[1] = 0x5A; resqme[2] = 2;
+        resqme[3] = (unsigned char)resqme_rounds[0]; resqme[4] = (unsigned char)resqme_rounds[1];
+        if (slow_enable && !slow_emergency && slow_speed)
+            slow_length = clamp(slow_length + slow_speed, 0, 300);
+        slow[0] = 0xA5; slow[1] = 0x5A; slow[2] = 8;
+        slow[3] = (unsigned char)slow_enable;
+        slow[4] = slow_length == 300; slow[5] = slow_length == 0;
+        slow[6] = (unsigned char)(slow_length >> 8); slow[7] = (unsigned char)(slow_length & 0xFF);
+        slow[8] = slow_length == 0 ? 1 : slow_length == 300 ? 2 : 0;
+        slow[9] = 0;
+        slow[10] = (unsigned char)slow_emergency;
+        mega_len = temperature_report(0, mega);
+        four_len = temperature_report(1, four);
+    }
+    e_cb = emitter_cb; r_cb = resqme_cb; s_cb = slow_cb; b_cb = waterbranch_cb;
+    m_cb = megaphone_cb; f_cb = fourinone_other_cb; x_cb = extinguisher_cb;
+    l_cb = light_cb; g_cb = watergun_cb;
+    pthread_mutex_unlock(&lock);
 
-        /* No lock is held while a panel handles a report. */
-        if (send_emitter && e_cb) e_cb(emitter, 9);
-        if (send_ext && x_cb) x_cb(ext_state);
-        if (send_branch && b_cb) {
-            unsigned char frame[5] = { 0xA5, 0x5A, 1, 1, 0 };
-            b_cb(frame, 5);
-        }
-        if (send_gun && g_cb) g_cb(gun_state, gun_location);
-        if (send_light && l_cb) l_cb(lamp, drive);
-        if (second) {
-            if (connected[RESQME] && r_cb) r_cb(resqme, 5);
-            if (connected[SLOWDESCENT] && s_cb) s_cb(slow, 11);
-            if (connected[MEGAPHONE] && m_cb) m_cb(mega, mega_len);
-            if (connected[FOURINONE] && f_cb) f_cb(four, four_len);
-        }
+    /* No lock is held while a panel handles a report. */
+    if (send_emitter && e_cb) e_cb(emitter, 9);
+    if (send_ext && x_cb) x_cb(ext_state);
+    if (send_branch && b_cb) {
+        unsigned char frame[5] = { 0xA5, 0x5A, 1, 1, 0 };
+        b_cb(frame, 5);
+    }
+    if (send_gun && g_cb) g_cb(gun_state, gun_location);
+    if (send_light && l_cb) l_cb(lamp, drive);
+    if (second) {
+        if (connected[RESQME] && r_cb) r_cb(resqme, 5);
+        if (connected[SLOWDESCENT] && s_cb) s_cb(slow, 11);
+        if (connected[MEGAPHONE] && m_cb) m_cb(mega, mega_len);
+        if (connected[FOURINONE] && f_cb) f_cb(four, four_len);
     }
     return NULL;
 }
