@@ -32,14 +32,16 @@ namespace payloadSDK_C__
 
         /// <summary>
         /// Cleans and removes the open panel, then shows the new one; adding it runs its Load, which
-        /// applies the language. The removed panel is not disposed: its own threads end after
-        /// clean() and may still Invoke on it until then.
+        /// applies the language. The focus moves out of the open panel first, or the keys would
+        /// still go to it. The removed panel is not disposed: its own threads end after clean() and
+        /// may still Invoke on it until then.
         /// </summary>
         private void showControl(MyUserControl control)
         {
             if (currentControl != null)
             {
                 currentControl.clean();
+                panel_content.Focus();
                 panel_content.Controls.Remove(currentControl);
             }
             currentControl = control;

@@ -44,7 +44,9 @@ namespace payloadSDK_C__.Tests
         public void Choosing_a_panel_cleans_and_removes_the_open_one_and_shows_the_chosen_one()
         {
             var first = (MyUserControl)Ui.Open("toolStripMenuItem_Gripper");
+            Ui.WaitUntil(() => Ui.Run(() => Ui.Get<Control>(first, "button_grap").Focus() && first.ContainsFocus), "the focus in the first panel");
             var second = Ui.Open("toolStripMenuItem_Emitter");
+            Assert.False(Ui.Run(() => first.ContainsFocus));
             Assert.IsType<EmitterControl>(second);
             Assert.True((bool)Ui.Field(first, "isCleaning"));
             Assert.Equal(new Control[] { second }, Ui.Run(() => Ui.Main.Controls.Find("panel_content", true)[0].Controls.Cast<Control>().ToArray()));
